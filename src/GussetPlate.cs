@@ -1,9 +1,6 @@
 using Tekla.Structures;
 using Tekla.Structures.Model;
-using Tekla.Structures.Catalogs;
 using Tekla.Structures.Geometry3d;
-using Tekla.Structures.Filtering;
-using Tekla.Structures.Filtering.Categories;
 using Tekla.Structures.Model.UI;
 
 namespace Dynamic_Joist

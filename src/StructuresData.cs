@@ -1,9 +1,7 @@
 namespace Dynamic_Joist
 {
 	using Tekla.Structures.Plugins;
-	using Dynamic_Joist;
     using System.Collections.Generic;
-	using static Dynamic_Joist.GeometryV6;
 
 
 	/// <summary>

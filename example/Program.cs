@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
+using System.Windows.Forms;
+using Tekla.Structures.Dialog;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Plugins;
@@ -11,18 +13,28 @@ namespace Dynamic_Joist.Example
 {
     /// <summary>
     /// Does the host's part when a user runs the plug-in: sets StructuresData from NAME=value
-    /// arguments, picks the two points from standard input, runs the plug-in and prints every
-    /// object it left in the open model.
+    /// arguments, and with --dialog from the plug-in's dialog, picks the two points from standard
+    /// input, runs the plug-in and prints every object it left in the open model.
     /// </summary>
     public class Program
     {
+        [STAThread]
         public static int Main(string[] args)
         {
             StructuresData data = new StructuresData();
             foreach (string argument in args)
             {
-                int equals = argument.IndexOf('=');
-                SetAttribute(data, argument.Substring(0, equals), argument.Substring(equals + 1));
+                if (argument != "--dialog")
+                {
+                    int equals = argument.IndexOf('=');
+                    SetAttribute(data, argument.Substring(0, equals), argument.Substring(equals + 1));
+                }
+            }
+
+            if (Array.IndexOf(args, "--dialog") >= 0 && !ShowDialog(data))
+            {
+                Console.WriteLine("Cancelled: nothing built.");
+                return 0;
             }
 
             Dynamic_Joist plugin = new Dynamic_Joist(data);
@@ -43,6 +55,25 @@ namespace Dynamic_Joist.Example
                 Console.WriteLine(Describe(modelObject));
             }
             return 0;
+        }
+
+        /// <summary>
+        /// Opens the dialog that the plug-in's PluginUserInterface attribute names. After OK, the
+        /// values it applied are set as the arguments are.
+        /// </summary>
+        private static bool ShowDialog(StructuresData data)
+        {
+            PluginUserInterfaceAttribute userInterface = (PluginUserInterfaceAttribute)Attribute.GetCustomAttribute(typeof(Dynamic_Joist), typeof(PluginUserInterfaceAttribute));
+            Form form = (Form)Activator.CreateInstance(typeof(Dynamic_Joist).Assembly.GetType(userInterface.Description));
+            if (form.ShowDialog() != DialogResult.OK)
+            {
+                return false;
+            }
+            foreach (KeyValuePair<string, object> value in PluginFormBase.AppliedValues)
+            {
+                SetAttribute(data, value.Key, value.Value);
+            }
+            return true;
         }
 
         /// <summary>

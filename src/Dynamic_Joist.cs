@@ -1910,9 +1910,8 @@ namespace Dynamic_Joist
                             RSeatPart3.Position.Depth = Position.DepthEnum.BEHIND;
                             RSeatPart3.Insert();
                             members.Add(RSeatPart3);
+                        }
 
-                            // Here the right slots are cut only for type 3, because they sit
-                            // inside that branch. A right type-5 seat gets no slots.
                             if (_data.JHR > 0)
                             {
                                 BoltArray boltG = new BoltArray();
@@ -1944,7 +1943,6 @@ namespace Dynamic_Joist
                                 boltG.Washer3 = false;
                                 boltG.Insert();
                             }
-                        }
                     }
                 }
 
@@ -3160,7 +3158,7 @@ namespace Dynamic_Joist
                                     BBCbcr.Position.Plane = Position.PlaneEnum.LEFT;
                                     BBCbcr.Position.Rotation = Position.RotationEnum.BELOW;
                                     BBCbcr.Position.Depth = Position.DepthEnum.BEHIND;
-                                    BBCbcr.Position.DepthOffset = _data.JCHORD_GAP * 0.5 + _data.JTC_THICKNESS;
+                                    BBCbcr.Position.DepthOffset = _data.JCHORD_GAP * 0.5 + _data.JBC_THICKNESS;
                                     BBCbcr.Insert();
                                     members.Add(BBCbcr);
                                 }

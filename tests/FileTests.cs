@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -119,6 +120,22 @@ namespace Dynamic_Joist.Tests
             Assert.Equal(new string[] { "5080 -19.05 0 / 5080 -82.55 0", "5080 -590.55 0 / 5080 -527.05 0", "5080 -82.55 0 / 5080 -19.05 0", "5080 -527.05 0 / 5080 -590.55 0" }, pairs);
             Assert.Equal("7620 -558.8 0 / 7620 -552.45 0", Points(Host.Part("BRIDGING LOCATION")));
             Assert.Empty(Host.Parts("BC2"));
+        }
+
+        /// <summary>
+        /// With a 1/4 in top chord and a 3/16 in bottom chord, both bottom pieces of a BC4 pair
+        /// stand off the gap by the bottom chord's thickness.
+        /// </summary>
+        [Fact]
+        public void PairedBottomChordClipsStandOffByTheBottomChordThickness()
+        {
+            string chords =
+                "CHORD|LEG1|LEG2|T|X|PROFILE|X1|Y1|X2|Y2|A|B|C|D|RADIUS\n" +
+                "TC|2|2|0.25|0|L2X2X1/4|-2|0|474|0|0|0|0|0|0\n" +
+                "BC|2|2|0.1875|0|L2X2X3/16|20|-24|452|-24|0|0|0|0|0\n";
+            Host.Run(12000, A24K, "PRIBEVEX/J1_Chords.txt", chords, "PRIBEVEX/J1_Bridging.txt", "TYPE|X|CHORD\nBC4|200|BC\n");
+
+            Assert.Equal(new double[] { 19.05, 19.05 }, Host.Parts("BC4").Select(clip => Math.Round(clip.Position.DepthOffset, 4)));
         }
 
         [Fact]

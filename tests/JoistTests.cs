@@ -75,6 +75,23 @@ namespace Dynamic_Joist.Tests
             });
         }
 
+        /// <summary>
+        /// A 48G's plate seats turn from type 3 to 5 for its doubled webs; each end keeps its
+        /// slots, cut through the base plate.
+        /// </summary>
+        [Fact]
+        public void PlateSeatsOfType5GetTheirSlotsAtBothEnds()
+        {
+            Host.Run(12000, new string[] { "J_JOIST_DESCRIPTION=48G", "J_SDL=304.8", "J_SDR=304.8", "J_HL=50.8", "J_HR=50.8", "J_HL_SLOT_LENGTH=63.5", "J_HR_SLOT_LENGTH=63.5", "J_HL_SLOT_WIDTH=14.3", "J_HR_SLOT_WIDTH=14.3", "J_HL_GAUGE=101.6", "J_HR_GAUGE=101.6" });
+
+            List<BoltArray> slots = Model.Objects.OfType<BoltArray>().ToList();
+            Assert.Equal(2, Host.Parts("SEAT_STEM").Count);
+            Assert.Equal(Host.Parts("SEAT_BASE"), slots.Select(slot => slot.PartToBeBolted));
+            Assert.Equal(-50.8, slots[1].FirstPosition.X, 6);
+            Assert.Equal(63.5, slots[1].BoltSize + slots[1].SlottedHoleX, 6);
+            Assert.Equal(new double[] { 101.6 }, slots[1].BoltDistY);
+        }
+
         [Theory]
         [InlineData("BC1", 63.5, 101.6, "L63.5X63.5X4.7625", 1)]
         [InlineData("BC2", 76.2, 127, "L76.2X76.2X4.7625", 1)]

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Tekla.Structures.Model;
 using Xunit;
@@ -119,7 +120,7 @@ namespace Dynamic_Joist.Tests
         {
             Host.Run(12000, new string[] { "J_JOIST_DESCRIPTION=24K", "J_SDL=127", "J_SDR=127" }, "PRIBEVEX_Joist.txt", DesignFile);
 
-            var topChord = ((PolyBeam)Host.Part("TOP_CHORD1")).Contour.ContourPoints;
+            List<ContourPoint> topChord = ((PolyBeam)Host.Part("TOP_CHORD1")).Contour.ContourPoints;
             Assert.Equal(508, topChord[4].X - topChord[3].X, 6);
             Assert.Equal(1016, ((PolyBeam)Host.Part("BOTTOM_CHORD2")).Contour.ContourPoints[1].X, 6);
             Assert.All(Host.Parts("WEB_PART"), web => Assert.Equal("PL25.4X31.75", web.Profile.ProfileString));

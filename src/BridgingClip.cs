@@ -1,3 +1,4 @@
+using System.Globalization;
 using Tekla.Structures;
 using Tekla.Structures.Model;
 using Tekla.Structures.Geometry3d;
@@ -49,9 +50,9 @@ namespace Dynamic_Joist
                 clipLength = 4.0 * 25.4;
                 clipThickness = 0.1875 * 25.4;
                 // Equal-leg angle, so the width is used for both legs. For example
-                // "L63.5X63.5X4.7625". ToString uses the current culture, so the decimal separator
-                // can vary.
-                clipProfile = "L" + clipWidth.ToString() + "X" + clipWidth.ToString() + "X" + clipThickness.ToString();
+                // "L63.5X63.5X4.7625". The invariant culture keeps the decimal point on any
+                // machine.
+                clipProfile = "L" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipThickness.ToString(CultureInfo.InvariantCulture);
                 clipQty = 1;
             }
             else if (clipType == "BC2")
@@ -59,7 +60,7 @@ namespace Dynamic_Joist
                 clipWidth = 3.0 * 25.4;
                 clipLength = 5.0 * 25.4;
                 clipThickness = 0.1875 * 25.4;
-                clipProfile = "L" + clipWidth.ToString() + "X" + clipWidth.ToString() + "X" + clipThickness.ToString();
+                clipProfile = "L" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipThickness.ToString(CultureInfo.InvariantCulture);
                 clipQty = 1;
             }
             else if (clipType == "BC3")
@@ -67,7 +68,7 @@ namespace Dynamic_Joist
                 clipWidth = 3.5 * 25.4;
                 clipLength = 5.0 * 25.4;
                 clipThickness = 0.1875 * 25.4;
-                clipProfile = "L" + clipWidth.ToString() + "X" + clipWidth.ToString() + "X" + clipThickness.ToString();
+                clipProfile = "L" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipThickness.ToString(CultureInfo.InvariantCulture);
                 clipQty = 1;
             }
             else if (clipType == "BC4")
@@ -75,7 +76,7 @@ namespace Dynamic_Joist
                 clipWidth = 2.5 * 25.4;
                 clipLength = 2.5 * 25.4;
                 clipThickness = 0.1875 * 25.4;
-                clipProfile = "L" + clipWidth.ToString() + "X" + clipWidth.ToString() + "X" + clipThickness.ToString();
+                clipProfile = "L" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipThickness.ToString(CultureInfo.InvariantCulture);
                 // BC4 to BC6 share the same sizes and are placed in pairs.
                 clipQty = 2;
             }
@@ -84,7 +85,7 @@ namespace Dynamic_Joist
                 clipWidth = 2.5 * 25.4;
                 clipLength = 2.5 * 25.4;
                 clipThickness = 0.1875 * 25.4;
-                clipProfile = "L" + clipWidth.ToString() + "X" + clipWidth.ToString() + "X" + clipThickness.ToString();
+                clipProfile = "L" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipThickness.ToString(CultureInfo.InvariantCulture);
                 clipQty = 2;
             }
             else if (clipType == "BC6")
@@ -92,7 +93,7 @@ namespace Dynamic_Joist
                 clipWidth = 2.5 * 25.4;
                 clipLength = 2.5 * 25.4;
                 clipThickness = 0.1875 * 25.4;
-                clipProfile = "L" + clipWidth.ToString() + "X" + clipWidth.ToString() + "X" + clipThickness.ToString();
+                clipProfile = "L" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipThickness.ToString(CultureInfo.InvariantCulture);
                 clipQty = 2;
             }
             else if (clipType == "LOC")
@@ -102,7 +103,7 @@ namespace Dynamic_Joist
                 clipLength = 0.25 * 25.4;
                 clipThickness = 0.125 * 25.4;
                 // A plate profile holds only width and thickness, for example "PL76.2X3.175".
-                clipProfile = "PL" + clipWidth.ToString() + "X" + clipThickness.ToString();
+                clipProfile = "PL" + clipWidth.ToString(CultureInfo.InvariantCulture) + "X" + clipThickness.ToString(CultureInfo.InvariantCulture);
                 clipQty = 1;
             }
         }

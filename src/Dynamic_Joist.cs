@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using System;
+using System.Globalization;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using Tekla.Structures.Geometry3d;
@@ -779,16 +780,16 @@ namespace Dynamic_Joist
 
                         if (!is10K)
                         {
-                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "PL" + _data.JCHORD_GAP + "X" + _data.JWebs[k].webWidth;
+                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "PL" + _data.JCHORD_GAP.ToString(CultureInfo.InvariantCulture) + "X" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
-                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "ROD" + _data.JWebs[k].webWidth;
+                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "ROD" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture);
                         }
 
                         if (_data.JWebs[_data.JWebs.Count - 1].webQty == 2)
                         {
-                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "L" + _data.JWebs[k].webWidth + "X" + _data.JWebs[k].webWidth + "X" + _data.JWebs[k].webThickness;
+                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "L" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture) + "X" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture) + "X" + _data.JWebs[k].webThickness.ToString(CultureInfo.InvariantCulture);
                         }
 
                         webD++;
@@ -813,16 +814,16 @@ namespace Dynamic_Joist
 
                             if (!is10K)
                             {
-                                _data.JWebs[_data.JWebs.Count - 1].webProfile = "PL" + _data.JCHORD_GAP + "X" + _data.JWebs[k].webWidth;
+                                _data.JWebs[_data.JWebs.Count - 1].webProfile = "PL" + _data.JCHORD_GAP.ToString(CultureInfo.InvariantCulture) + "X" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture);
                             }
                             else
                             {
-                                _data.JWebs[_data.JWebs.Count - 1].webProfile = "ROD" + _data.JWebs[k].webWidth;
+                                _data.JWebs[_data.JWebs.Count - 1].webProfile = "ROD" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture);
                             }
 
                             if (_data.JWebs[_data.JWebs.Count - 1].webQty == 2)
                             {
-                                _data.JWebs[_data.JWebs.Count - 1].webProfile = "L" + _data.JWebs[k].webWidth + "X" + _data.JWebs[k].webWidth + "X" + _data.JWebs[k].webThickness;
+                                _data.JWebs[_data.JWebs.Count - 1].webProfile = "L" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture) + "X" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture) + "X" + _data.JWebs[k].webThickness.ToString(CultureInfo.InvariantCulture);
                             }
                         }
 
@@ -851,16 +852,16 @@ namespace Dynamic_Joist
 
                         if (!is10K)
                         {
-                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "PL" + _data.JCHORD_GAP + "X" + _data.JWebs[k].webWidth;
+                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "PL" + _data.JCHORD_GAP.ToString(CultureInfo.InvariantCulture) + "X" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
-                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "ROD" + _data.JWebs[k].webWidth;
+                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "ROD" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture);
                         }
 
                         if (_data.JWebs[_data.JWebs.Count - 1].webQty == 2)
                         {
-                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "L" + _data.JWebs[k].webWidth + "X" + _data.JWebs[k].webWidth + "X" + _data.JWebs[k].webThickness;
+                            _data.JWebs[_data.JWebs.Count - 1].webProfile = "L" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture) + "X" + _data.JWebs[k].webWidth.ToString(CultureInfo.InvariantCulture) + "X" + _data.JWebs[k].webThickness.ToString(CultureInfo.InvariantCulture);
                         }
 
                         i++;
@@ -1011,7 +1012,7 @@ namespace Dynamic_Joist
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatVLeg = designedSeatVLeg;
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness = designedChordThickness;
 
-                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "L" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatHLeg + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatVLeg + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness;
+                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "L" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatHLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatVLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatDescription = "LEFT_SEAT";
 
                         //Under top chord
@@ -1045,7 +1046,7 @@ namespace Dynamic_Joist
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatVLeg = designedSeatVLeg;
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness = designedChordThickness;
 
-                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "L" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatHLeg + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatVLeg + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness;
+                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "L" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatHLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatVLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
 
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatDescription = "LEFT_SEAT";
                     }
@@ -1079,7 +1080,7 @@ namespace Dynamic_Joist
                             _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness = 0.25 * 25.4;
                         }
 
-                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "PL" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatWidth + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness;
+                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "PL" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatWidth.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
 
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatDescription = "SEAT_BASE";
 
@@ -1115,7 +1116,7 @@ namespace Dynamic_Joist
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatWidth = _data.JLEFT_SEAT_WIDTH;
                         // The stem profile height is the seat depth less the chord thickness and
                         // the base plate. Example: 127 - 4.76 - 6.35 = 115.9.
-                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "PL" + (_data.JSDL - _data.JCHORDT - 0.25 * 25.4) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness;
+                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "PL" + (_data.JSDL - _data.JCHORDT - 0.25 * 25.4).ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
 
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatDescription = "SEAT_STEM";
 
@@ -1146,7 +1147,7 @@ namespace Dynamic_Joist
                             _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatY2 = (-_data.JSDL + (0.25 * 25.4));
 
                             _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatWidth = _data.JLEFT_SEAT_WIDTH;
-                            _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "PL" + (_data.JSDL - _data.JCHORDT - _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness;
+                            _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "PL" + (_data.JSDL - _data.JCHORDT - _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness).ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
                             _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatDescription = "SEAT_STEM";
                         }
                     }
@@ -1188,7 +1189,7 @@ namespace Dynamic_Joist
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatVLeg = designedSeatVLeg;
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness = designedChordThickness;
 
-                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "L" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatHLeg + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatVLeg + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness;
+                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "L" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatHLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatVLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
 
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatDescription = "RIGHT_SEAT";
                         //Under top chord
@@ -1222,7 +1223,7 @@ namespace Dynamic_Joist
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatVLeg = designedSeatVLeg;
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness = designedChordThickness;
 
-                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "L" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatHLeg + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatVLeg + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness;
+                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "L" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatHLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatVLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
 
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatDescription = "RIGHT_SEAT";
 
@@ -1253,7 +1254,7 @@ namespace Dynamic_Joist
                             _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness = 0.25 * 25.4;
                         }
 
-                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "PL" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatWidth + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness;
+                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "PL" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatWidth.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
 
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatDescription = "SEAT_BASE";
 
@@ -1280,7 +1281,7 @@ namespace Dynamic_Joist
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatY2 = -_data.JSDR + (0.25 * 25.4);
 
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatWidth = _data.JRIGHT_SEAT_WIDTH;
-                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "PL" + (_data.JSDR - _data.JCHORDT - 0.25 * 25.4) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness;
+                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "PL" + (_data.JSDR - _data.JCHORDT - 0.25 * 25.4).ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatDescription = "SEAT_STEM";
 
 
@@ -1315,7 +1316,7 @@ namespace Dynamic_Joist
                             _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatY2 = -_data.JSDR + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness;
 
                             _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatWidth = _data.JRIGHT_SEAT_WIDTH;
-                            _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "PL" + (_data.JSDR - _data.JCHORDT - _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness;
+                            _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "PL" + (_data.JSDR - _data.JCHORDT - _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness).ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
                             _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatDescription = "SEAT_STEM";
                         }
                     }
@@ -1408,7 +1409,7 @@ namespace Dynamic_Joist
                 Beam refbeam = new Beam();
                 refbeam.StartPoint = jp1;
                 refbeam.EndPoint = new Point(jp2.X, jp2.Y, jp1.Z);
-                refbeam.Profile.ProfileString = _data.JCHORD_GAP + "X" + _data.JCHORD_GAP;
+                refbeam.Profile.ProfileString = _data.JCHORD_GAP.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORD_GAP.ToString(CultureInfo.InvariantCulture);
                 refbeam.Position.Depth = Position.DepthEnum.MIDDLE;
                 refbeam.Position.Rotation = Position.RotationEnum.TOP;
                 refbeam.Position.RotationOffset = _data.JJOIST_ROTATION;
@@ -2080,7 +2081,7 @@ namespace Dynamic_Joist
 
                     if (_data.JTC_PROFILE == "")
                     {
-                        pb.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        pb.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2111,7 +2112,7 @@ namespace Dynamic_Joist
 
                     if (_data.JTC_PROFILE == "")
                     {
-                        pb1.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        pb1.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2190,7 +2191,7 @@ namespace Dynamic_Joist
 
                     if (_data.JTC_PROFILE == "")
                     {
-                        pb.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        pb.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2215,7 +2216,7 @@ namespace Dynamic_Joist
                     pb.Modify();
                     if (_data.JTC_PROFILE == "")
                     {
-                        pb1.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        pb1.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2252,7 +2253,7 @@ namespace Dynamic_Joist
 
                     if (_data.JTC_PROFILE == "")
                     {
-                        tcb1.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        tcb1.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2280,7 +2281,7 @@ namespace Dynamic_Joist
                     tcb1.Modify();
                     if (_data.JTC_PROFILE == "")
                     {
-                        tcb2.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        tcb2.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2326,7 +2327,7 @@ namespace Dynamic_Joist
 
                     if (_data.JBC_PROFILE == "")
                     {
-                        pbtcr.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        pbtcr.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2351,7 +2352,7 @@ namespace Dynamic_Joist
 
                     if (_data.JBC_PROFILE == "")
                     {
-                        pbtcl.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        pbtcl.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2431,7 +2432,7 @@ namespace Dynamic_Joist
 
                     if (_data.JBC_PROFILE == "")
                     {
-                        pbtcr.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        pbtcr.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2456,7 +2457,7 @@ namespace Dynamic_Joist
 
                     if (_data.JBC_PROFILE == "")
                     {
-                        pbtcl.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        pbtcl.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2493,7 +2494,7 @@ namespace Dynamic_Joist
 
                     if (_data.JBC_PROFILE == "")
                     {
-                        tcbr.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        tcbr.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2518,7 +2519,7 @@ namespace Dynamic_Joist
 
                     if (_data.JBC_PROFILE == "")
                     {
-                        tcbl.Profile.ProfileString = "L" + _data.JCHORDW + "X" + _data.JCHORDW + "X" + _data.JCHORDT;
+                        tcbl.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -2653,7 +2654,7 @@ namespace Dynamic_Joist
                     nDesignedOneSidedPlate.AddContourPoint(new ContourPoint(new Point(_data.JWebs[0].webX2, _data.JWebs[0].webY2, 0), null));
                     nDesignedOneSidedPlate.AddContourPoint(new ContourPoint(new Point(_data.JWebs[_data.JWebs.Count - 1].webX2, _data.JWebs[_data.JWebs.Count - 1].webY2, 0), null));
                     nDesignedOneSidedPlate.AddContourPoint(new ContourPoint(new Point(_data.JWebs[_data.JWebs.Count - 1].webX1, _data.JWebs[_data.JWebs.Count - 1].webY1, 0), null));
-                    nDesignedOneSidedPlate.Profile.ProfileString = "PL" + _data.JCHORD_GAP;
+                    nDesignedOneSidedPlate.Profile.ProfileString = "PL" + _data.JCHORD_GAP.ToString(CultureInfo.InvariantCulture);
                     nDesignedOneSidedPlate.PartNumber.Prefix = "J";
                     nDesignedOneSidedPlate.AssemblyNumber.Prefix = "J";
                     nDesignedOneSidedPlate.Name = "NO_DESIGN";
@@ -2849,7 +2850,7 @@ namespace Dynamic_Joist
                             double tempZ2 = 0;
                             WBC2.StartPoint = new Point(tempX, tempY, tempZ);
                             WBC2.EndPoint = new Point(tempX2, tempY2, tempZ2);
-                            WBC2.Profile.ProfileString = "L" + (1.5 * 25.4).ToString() + "X" + (1.5 * 25.4).ToString() + "X" + (0.09 * 25.4).ToString();
+                            WBC2.Profile.ProfileString = "L" + (1.5 * 25.4).ToString(CultureInfo.InvariantCulture) + "X" + (1.5 * 25.4).ToString(CultureInfo.InvariantCulture) + "X" + (0.09 * 25.4).ToString(CultureInfo.InvariantCulture);
                             WBC2.PartNumber.Prefix = "J";
                             WBC2.AssemblyNumber.Prefix = "J";
                             WBC2.Name = "WEB_PART";

@@ -123,6 +123,28 @@ namespace Dynamic_Joist.Tests
         }
 
         /// <summary>
+        /// On a machine that writes a decimal comma, the clip and every other profile keep the
+        /// decimal point.
+        /// </summary>
+        [Fact]
+        public void ProfilesKeepTheDecimalPointUnderADecimalCommaCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Host.Run(12000, A24K, "PRIBEVEX/J1_Bridging.txt", "TYPE|X|CHORD\nBC1|100|TC\n");
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            Assert.Equal("L63.5X63.5X4.7625", Host.Part("BC1").Profile.ProfileString);
+            Assert.All(Model.Objects.OfType<Part>(), part => Assert.DoesNotContain(",", part.Profile.ProfileString));
+        }
+
+        /// <summary>
         /// With a 1/4 in top chord and a 3/16 in bottom chord, both bottom pieces of a BC4 pair
         /// stand off the gap by the bottom chord's thickness.
         /// </summary>

@@ -2545,9 +2545,8 @@ namespace Dynamic_Joist
 
 
                 // Reinforcing uses the first two R1 parts from the seats file. A seat flagged
-                // broken only because of its depth needs those rows too, since the lists are read
-                // by index.
-                if (is1RBroken)
+                // broken only because of its depth, without those rows, gets no reinforcing.
+                if (is1RBroken && _data.JR1_Left.Count > 1)
                 {
 
 
@@ -2597,7 +2596,7 @@ namespace Dynamic_Joist
                 }
 
 
-                if (is2RBroken)
+                if (is2RBroken && _data.JR1_Right.Count > 1)
                 {
                     Beam rbReinforcing1 = new Beam();
                     rbReinforcing1.StartPoint = new Point(_data.JR1_Right[0].seatX1, _data.JR1_Right[0].seatY1, _data.JR1_Right[0].seatZ1);

@@ -93,6 +93,20 @@ namespace Dynamic_Joist.Tests
             Assert.Equal(seats, string.Join(" ", parts));
         }
 
+        /// <summary>
+        /// Seats below the series seat depth are broken and change class; with no R1 rows they
+        /// get no reinforcing, and the rest of the joist is built.
+        /// </summary>
+        [Fact]
+        public void SeatsBrokenByTheirDepthAloneAreBuiltWithoutReinforcing()
+        {
+            Host.Run(12000, new string[] { "J_JOIST_DESCRIPTION=24K", "J_SDL=50.8", "J_SDR=50.8", "J_CLASS=3" });
+
+            Assert.Equal(new string[] { "2", "2", "2", "2" }, Host.Parts("LEFT_SEAT").Concat(Host.Parts("RIGHT_SEAT")).Select(seat => seat.Class));
+            Assert.NotEmpty(Host.Parts("WEB_PART"));
+            Assert.Equal(Model.Objects.OfType<Part>().Count() - 1, Model.Objects.OfType<Assembly>().Single().Members.Count);
+        }
+
         [Fact]
         public void AnEmptyDescriptionIsA24K()
         {

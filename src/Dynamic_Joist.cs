@@ -2952,6 +2952,8 @@ namespace Dynamic_Joist
                             WBC2.Position.Depth = Position.DepthEnum.FRONT;
                             WB2.Insert();
                             members.Add(WB2);
+                            WBC2.Insert();
+                            members.Add(WBC2);
                         }
                     }
 

@@ -201,6 +201,8 @@ namespace Dynamic_Joist
                 {
 
                     StreamReader sr = new StreamReader(readpath + "\\PRIBEVEX_Joist.txt");
+                    using (sr)
+                    {
                     sr.ReadLine();
                     bool stopSearch = true;
                     // The search stops at the first matching line, so if keys repeat, the earlier
@@ -236,6 +238,7 @@ namespace Dynamic_Joist
 
                     }
                     sr.Close();
+                    }
                     sr = null;
                 }
 
@@ -366,6 +369,8 @@ namespace Dynamic_Joist
                 {
 
                     StreamReader sr = new StreamReader(readpath + "\\PRIBEVEX\\" + _data.JMARK + "_Chords.txt");
+                    using (sr)
+                    {
                     sr.ReadLine();
                     while (!sr.EndOfStream)
                     {
@@ -394,6 +399,7 @@ namespace Dynamic_Joist
                     }
 
                     sr.Close();
+                    }
                     sr = null;
                 }
 
@@ -714,6 +720,8 @@ namespace Dynamic_Joist
                 {
                     int i = 0;
                     StreamReader sr = new StreamReader(readpath + "\\PRIBEVEX\\" + _data.JMARK + "_Webs.txt");
+                    using (sr)
+                    {
                     sr.ReadLine();
                     while (!sr.EndOfStream)
                     {
@@ -738,6 +746,7 @@ namespace Dynamic_Joist
                     }
 
                     sr.Close();
+                    }
                     sr = null;
                     _data.designedWebs = true;
                 }
@@ -879,6 +888,8 @@ namespace Dynamic_Joist
                     int tempIR = 0;
 
                     StreamReader sr = new StreamReader(readpath + "\\PRIBEVEX\\" + _data.JMARK + "_Seats.txt");
+                    using (sr)
+                    {
                     sr.ReadLine();
                     while (!sr.EndOfStream)
                     {
@@ -964,6 +975,7 @@ namespace Dynamic_Joist
 
                     }
                     sr.Close();
+                    }
                     sr = null;
                 }
                 else
@@ -1331,6 +1343,8 @@ namespace Dynamic_Joist
                     int i = 0;
 
                     StreamReader sr = new StreamReader(readpath + "\\PRIBEVEX\\" + _data.JMARK + "_Bridging.txt");
+                    using (sr)
+                    {
                     sr.ReadLine();
                     while (!sr.EndOfStream)
                     {
@@ -1364,6 +1378,7 @@ namespace Dynamic_Joist
                         i++;
                     }
                     sr.Close();
+                    }
                     sr = null;
                 }
 
@@ -1374,6 +1389,8 @@ namespace Dynamic_Joist
                     int i = 0;
 
                     StreamReader sr = new StreamReader(readpath + "\\PRIBEVEX\\" + _data.JMARK + "_Gussets.txt");
+                    using (sr)
+                    {
                     sr.ReadLine();
                     while (!sr.EndOfStream)
                     {
@@ -1396,6 +1413,7 @@ namespace Dynamic_Joist
                     }
 
                     sr.Close();
+                    }
                     sr = null;
                 }
 
@@ -1981,6 +1999,8 @@ namespace Dynamic_Joist
                     startBC = _data.BC_PPx.Count;
 
                     StreamReader sr = new StreamReader(readpath + "\\PRIBEVEX\\" + _data.JMARK + "_Chords.txt");
+                    using (sr)
+                    {
                     sr.ReadLine();
                     while (!sr.EndOfStream)
                     {
@@ -2020,6 +2040,7 @@ namespace Dynamic_Joist
                     }
 
                     sr.Close();
+                    }
                     sr = null;
                 }
                 else

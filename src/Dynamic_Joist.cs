@@ -204,10 +204,10 @@ namespace Dynamic_Joist
                     using (sr)
                     {
                     sr.ReadLine();
-                    bool stopSearch = true;
+                    bool keepSearching = true;
                     // The search stops at the first matching line, so if keys repeat, the earlier
                     // line wins.
-                    while (!sr.EndOfStream & stopSearch)
+                    while (!sr.EndOfStream & keepSearching)
                     {
                         string[] tempString = sr.ReadLine().Split('|');
                         string tempJoistId = (tempString.GetValue(1)).ToString() + (tempString.GetValue(0)).ToString();
@@ -231,7 +231,7 @@ namespace Dynamic_Joist
                             _data.JRIGHT_ID = (tempString.GetValue(10)).ToString();
 
                             designedFromFile = true;
-                            stopSearch = false;
+                            keepSearching = false;
 
 
                         }

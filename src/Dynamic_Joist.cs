@@ -66,15 +66,15 @@ namespace Dynamic_Joist
                 Point jp1 = jpoints[0] as Point;
                 Point jp2 = jpoints[1] as Point;
 
-                // deinp is the true 3D span between the picked points. deinp2 is the plan span,
+                // span is the true 3D span between the picked points. planSpan is the plan span,
                 // measured with both points at the left elevation.
-                double deinp = Distance.PointToPoint(jp1, jp2);
-                double deinp2 = Distance.PointToPoint(jp1, new Point(jp2.X, jp2.Y, jp1.Z));
-                // junx is the rise of the top-chord work line from left to right. The change in
+                double span = Distance.PointToPoint(jp1, jp2);
+                double planSpan = Distance.PointToPoint(jp1, new Point(jp2.X, jp2.Y, jp1.Z));
+                // workLineRise: the top-chord work line's rise from left to right. The change in
                 // seat depth is taken out so the line runs from seat top to seat top. Example: the
                 // right point is 300 higher and the seat depths are JSDL 63.5 and JSDR 127, so
-                // junx = 300 - (63.5 - 127) = 363.5.
-                double junx = jp2.Z - jp1.Z - (_data.JSDL - _data.JSDR);
+                // workLineRise = 300 - (63.5 - 127) = 363.5.
+                double workLineRise = jp2.Z - jp1.Z - (_data.JSDL - _data.JSDR);
 
                 // An unset or empty description falls back to "24K", so the parsing below always
                 // finds one of the series letters.
@@ -525,8 +525,8 @@ namespace Dynamic_Joist
                 if (!isBG)
                 {
 
-                    LTCLengthTemp = deinp - tempPanelBC - lBCBV;
-                    // Worked example: deinp 12000, depth 609.6, BC panel 1219.2. That gives (12000
+                    LTCLengthTemp = span - tempPanelBC - lBCBV;
+                    // Worked example: span 12000, depth 609.6, BC panel 1219.2. That gives (12000
                     // - 2438.4) / 609.6 = 15.69 panels.
                     RTCLengthTemp = LTCLengthTemp / _data.JPANEL_LENGTH;
 
@@ -567,7 +567,7 @@ namespace Dynamic_Joist
                     // digits between G and N, less 2, times 2, give the count. Example: "48G8N"
                     // gives (8 - 2) * 2 = 12. Text there that is not an integer makes int.Parse
                     // throw.
-                    LTCLengthTemp = deinp;
+                    LTCLengthTemp = span;
 
                     if (_data.JJOIST_DESCRIPTION.Contains("N"))
                     {
@@ -578,7 +578,7 @@ namespace Dynamic_Joist
                         // With no N, the span in inches is divided by 60 and truncated, then
                         // reduced the same way. Example: 12000 mm = 472.4 in, /60 gives 7, so (7 -
                         // 2) * 2 = 10.
-                        RTCLengthTemp = (Math.Truncate((deinp / 25.4) / 60) - 2) * 2;
+                        RTCLengthTemp = (Math.Truncate((span / 25.4) / 60) - 2) * 2;
                     }
 
 
@@ -639,7 +639,7 @@ namespace Dynamic_Joist
                     // For the small K, the panel count is taken from the span between the seat
                     // points, plus extensions, less four panels. It is then made even. The end
                     // bottom-chord panel is whatever remains, split evenly between the two ends.
-                    LTCLengthTemp = deinp + _data.JXL + _data.JXR - (_data.JBRGL - designedSeatWidth + 50.8) - (_data.JBRGR - designedSeatWidth + 50.8) - _data.JPANEL_LENGTH * 4;
+                    LTCLengthTemp = span + _data.JXL + _data.JXR - (_data.JBRGL - designedSeatWidth + 50.8) - (_data.JBRGR - designedSeatWidth + 50.8) - _data.JPANEL_LENGTH * 4;
                     RTCLengthTemp = Math.Floor(LTCLengthTemp / _data.JPANEL_LENGTH) - 2;
 
 
@@ -652,9 +652,9 @@ namespace Dynamic_Joist
                         RTCLengthTemp = Math.Floor(RTCLengthTemp) - 1;
                     }
 
-                    // Example: deinp 6000, panel 254, count 18. That gives (6000 - 4572 - 508) / 2
+                    // Example: span 6000, panel 254, count 18. That gives (6000 - 4572 - 508) / 2
                     // = 460, then lVert = 254 and lMT = 460 - 254 = 206.
-                    lBCBV = (deinp - (RTCLengthTemp * _data.JPANEL_LENGTH) - (_data.JPANEL_LENGTH * 2)) / 2;
+                    lBCBV = (span - (RTCLengthTemp * _data.JPANEL_LENGTH) - (_data.JPANEL_LENGTH * 2)) / 2;
                     rBCBV = lBCBV;
                     lVert = _data.JPANEL_LENGTH;
 
@@ -684,12 +684,12 @@ namespace Dynamic_Joist
                     _data.TC_PPx.Add(lTCH);
                 }
 
-                _data.TC_PPx.Add(deinp + _data.JXR - (_data.JBRGR - designedSeatWidth) - rMT + rVM);
-                _data.TC_PPx.Add(deinp + _data.JXR - (_data.JBRGR - designedSeatWidth) - 50.8);
+                _data.TC_PPx.Add(span + _data.JXR - (_data.JBRGR - designedSeatWidth) - rMT + rVM);
+                _data.TC_PPx.Add(span + _data.JXR - (_data.JBRGR - designedSeatWidth) - 50.8);
 
                 // The bottom-chord points are the left end panel, then one point every two
                 // top-chord panels starting one panel before rBCO, then the right end panel
-                // measured back from deinp. Each bottom point pairs with a W, V, W group of webs.
+                // measured back from span. Each bottom point pairs with a W, V, W group of webs.
                 _data.BC_PPx.Add(_data.JBC_PANEL);
 
                 rBCH = _data.TC_PPx[2] - _data.JPANEL_LENGTH;
@@ -698,7 +698,7 @@ namespace Dynamic_Joist
                     rBCH += (_data.JPANEL_LENGTH * 2);
                     _data.BC_PPx.Add(rBCH);
                 }
-                _data.BC_PPx.Add(deinp - rBCBV);
+                _data.BC_PPx.Add(span - rBCBV);
 
                 // Every computed top-chord point lies on y = 0 and every bottom-chord point on y =
                 // -depth. The y lists must stay the same length as the x lists because both are
@@ -1469,7 +1469,7 @@ namespace Dynamic_Joist
                     // flat seat keeps the sloped x axis. Otherwise the x axis stays level.
                     if (_data.JFLAT_SEAT_LEFT == 1)
                     {
-                        _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(new CoordinateSystem(new Point(0, _data.JSDL, 0), new Vector(deinp2, junx, 0), new Vector(0, 1, 0))));
+                        _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(new CoordinateSystem(new Point(0, _data.JSDL, 0), new Vector(planSpan, workLineRise, 0), new Vector(0, 1, 0))));
                     }
                     else
                     {
@@ -1725,14 +1725,14 @@ namespace Dynamic_Joist
                 _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(otp);
 
                 // The right seat frame starts at the right end of the work line: plan span across
-                // and junx up, at the same seat-bottom offset.
+                // and workLineRise up, at the same seat-bottom offset.
                 if (_data.JFLAT_SEAT_RIGHT == 1)
                 {
-                    _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(new CoordinateSystem(new Point(deinp2, _data.JSDL + junx, 0), new Vector(deinp2, junx, 0), new Vector(0, 1, 0))));
+                    _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(new CoordinateSystem(new Point(planSpan, _data.JSDL + workLineRise, 0), new Vector(planSpan, workLineRise, 0), new Vector(0, 1, 0))));
                 }
                 else
                 {
-                    _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(new CoordinateSystem(new Point(deinp2, _data.JSDL + junx, 0), new Vector(1, 0, 0), new Vector(0, 1, 0))));
+                    _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(new CoordinateSystem(new Point(planSpan, _data.JSDL + workLineRise, 0), new Vector(1, 0, 0), new Vector(0, 1, 0))));
                 }
 
                 if (_data.JSeat_Right.Count > 0)
@@ -1973,13 +1973,13 @@ namespace Dynamic_Joist
 
                 // Chords, webs and clips are placed in a frame along the sloped top-chord work
                 // line, with y = 0 on the line and negative y downward.
-                _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(new CoordinateSystem(new Point(0, _data.JSDL, 0), new Vector(deinp2, junx, 0), new Vector(0, 1, 0))));
+                _model.GetWorkPlaneHandler().SetCurrentTransformationPlane(new TransformationPlane(new CoordinateSystem(new Point(0, _data.JSDL, 0), new Vector(planSpan, workLineRise, 0), new Vector(0, 1, 0))));
 
 
                 // The reference beam is stretched to the full length with extensions before its
                 // assembly is used for the joist.
                 refbeam.StartPoint = new Point(-_data.JXL, 0, 0);
-                refbeam.EndPoint = new Point(deinp + _data.JXR, 0, 0);
+                refbeam.EndPoint = new Point(span + _data.JXR, 0, 0);
                 refbeam.Modify();
 
                 int startTC = 0;
@@ -2050,7 +2050,7 @@ namespace Dynamic_Joist
                     // otherwise 6 in inside the end bottom-chord panel.
                     _data.TC_PPx.Insert(0, -(_data.JXL));
                     _data.TC_PPy.Insert(0, 0);
-                    _data.TC_PPx.Add(deinp + _data.JXR);
+                    _data.TC_PPx.Add(span + _data.JXR);
                     _data.TC_PPy.Add(0);
 
                     if (_data.JBCXL_TYPE == 1)
@@ -2067,11 +2067,11 @@ namespace Dynamic_Joist
 
                     if (_data.JBCXR_TYPE == 1)
                     {
-                        _data.BC_PPx.Add(deinp + _data.JXR - _data.JBCXR);
+                        _data.BC_PPx.Add(span + _data.JXR - _data.JBCXR);
                     }
                     else
                     {
-                        _data.BC_PPx.Add(deinp - (_data.JBC_PANEL) + (6 * 25.4));
+                        _data.BC_PPx.Add(span - (_data.JBC_PANEL) + (6 * 25.4));
                     }
 
                     _data.BC_PPy.Add(-_data.JJOIST_DEPTH);
@@ -2757,7 +2757,7 @@ namespace Dynamic_Joist
                                 else
                                 {
                                     WB.Position.Rotation = Position.RotationEnum.BACK;
-                                    if (_data.JWebs[i].webX1 < deinp / 2)
+                                    if (_data.JWebs[i].webX1 < span / 2)
                                     {
                                         WB.Position.Rotation = Position.RotationEnum.BELOW;
                                     }
@@ -2783,7 +2783,7 @@ namespace Dynamic_Joist
                                 else
                                 {
                                     WB.Position.Rotation = Position.RotationEnum.BACK;
-                                    if (_data.JWebs[i].webX1 < deinp / 2)
+                                    if (_data.JWebs[i].webX1 < span / 2)
                                     {
                                         WB.Position.Rotation = Position.RotationEnum.BACK;
                                     }
@@ -2920,7 +2920,7 @@ namespace Dynamic_Joist
                                 else
                                 {
                                     WB2.Position.Rotation = Position.RotationEnum.BACK;
-                                    if (_data.JWebs[i].webX1 < deinp / 2)
+                                    if (_data.JWebs[i].webX1 < span / 2)
                                     {
                                         WB2.Position.Rotation = Position.RotationEnum.FRONT;
                                         WBC2.Position.Rotation = Position.RotationEnum.TOP;
@@ -2954,7 +2954,7 @@ namespace Dynamic_Joist
                                 else
                                 {
                                     WB2.Position.Rotation = Position.RotationEnum.BACK;
-                                    if (_data.JWebs[i].webX1 < deinp / 2)
+                                    if (_data.JWebs[i].webX1 < span / 2)
                                     {
                                         WB2.Position.Rotation = Position.RotationEnum.TOP;
                                         WBC2.Position.Rotation = Position.RotationEnum.TOP;
@@ -2992,7 +2992,7 @@ namespace Dynamic_Joist
                 if (!isBG)
                 {
                     tempXL = -_data.JXL;
-                    tempXR = (deinp + _data.JXR);
+                    tempXR = (span + _data.JXR);
                     tempXBCL = tempXL;
                     tempXBCR = tempXR;
 

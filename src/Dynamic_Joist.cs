@@ -500,13 +500,13 @@ namespace Dynamic_Joist
                     _data.JRIGHT_SEAT_TYPE = 3;
                 }
 
-                double LTCLengthTemp = 0;
-                double RTCLengthTemp = 0;
+                double panelSpan = 0;
+                double panelCount = 0;
 
                 double tempPanelBC = _data.JBC_PANEL;
 
-                double lTCH = 0;
-                double rBCH = 0;
+                double tcPointX = 0;
+                double bcPointX = 0;
                 double lBCBV = _data.JBC_PANEL;
                 double rBCBV = _data.JBC_PANEL;
                 double rBCO = 0;
@@ -525,37 +525,37 @@ namespace Dynamic_Joist
                 if (!isBG)
                 {
 
-                    LTCLengthTemp = span - tempPanelBC - lBCBV;
+                    panelSpan = span - tempPanelBC - lBCBV;
                     // Worked example: span 12000, depth 609.6, BC panel 1219.2. That gives (12000
                     // - 2438.4) / 609.6 = 15.69 panels.
-                    RTCLengthTemp = LTCLengthTemp / _data.JPANEL_LENGTH;
+                    panelCount = panelSpan / _data.JPANEL_LENGTH;
 
                     // A fractional count is floored and made even (15.69 → 15 → 14). An exact
                     // whole count loses 2 if even and 1 if odd (16 → 14, 15 → 14). The result is
                     // always even and always below the raw ratio, which leaves room for the end
                     // verticals.
-                    if ((RTCLengthTemp - Math.Floor(RTCLengthTemp)) > 0)
+                    if ((panelCount - Math.Floor(panelCount)) > 0)
                     {
 
-                        if (Math.Floor(RTCLengthTemp) % 2 == 0)
+                        if (Math.Floor(panelCount) % 2 == 0)
                         {
-                            RTCLengthTemp = Math.Floor(RTCLengthTemp);
+                            panelCount = Math.Floor(panelCount);
                         }
                         else
                         {
-                            RTCLengthTemp = Math.Floor(RTCLengthTemp) - 1;
+                            panelCount = Math.Floor(panelCount) - 1;
 
                         }
                     }
                     else
                     {
-                        if (Math.Floor(RTCLengthTemp) % 2 == 0)
+                        if (Math.Floor(panelCount) % 2 == 0)
                         {
-                            RTCLengthTemp = Math.Floor(RTCLengthTemp) - 2;
+                            panelCount = Math.Floor(panelCount) - 2;
                         }
                         else
                         {
-                            RTCLengthTemp = Math.Floor(RTCLengthTemp) - 1;
+                            panelCount = Math.Floor(panelCount) - 1;
 
                         }
                     }
@@ -567,33 +567,33 @@ namespace Dynamic_Joist
                     // digits between G and N, less 2, times 2, give the count. Example: "48G8N"
                     // gives (8 - 2) * 2 = 12. Text there that is not an integer makes int.Parse
                     // throw.
-                    LTCLengthTemp = span;
+                    panelSpan = span;
 
                     if (_data.JJOIST_DESCRIPTION.Contains("N"))
                     {
-                        RTCLengthTemp = ((int.Parse(_data.JJOIST_DESCRIPTION.Substring(_data.JJOIST_DESCRIPTION.IndexOf("G") + 1, _data.JJOIST_DESCRIPTION.IndexOf("N") - _data.JJOIST_DESCRIPTION.IndexOf("G") - 1)) - 2) * 2);
+                        panelCount = ((int.Parse(_data.JJOIST_DESCRIPTION.Substring(_data.JJOIST_DESCRIPTION.IndexOf("G") + 1, _data.JJOIST_DESCRIPTION.IndexOf("N") - _data.JJOIST_DESCRIPTION.IndexOf("G") - 1)) - 2) * 2);
                     }
                     else
                     {
                         // With no N, the span in inches is divided by 60 and truncated, then
                         // reduced the same way. Example: 12000 mm = 472.4 in, /60 gives 7, so (7 -
                         // 2) * 2 = 10.
-                        RTCLengthTemp = (Math.Truncate((span / 25.4) / 60) - 2) * 2;
+                        panelCount = (Math.Truncate((span / 25.4) / 60) - 2) * 2;
                     }
 
 
                     // The girder panel length spreads the span over half the count plus two end
                     // panels, then halves it. Example: 12000 / (10/2 + 2) / 2 = 857.1. The end
                     // bottom-chord panel is that length plus 10 in (254). Example: 1111.1.
-                    _data.JPANEL_LENGTH = LTCLengthTemp / ((RTCLengthTemp / 2) + 2) / 2;
+                    _data.JPANEL_LENGTH = panelSpan / ((panelCount / 2) + 2) / 2;
                     lBCBV = _data.JPANEL_LENGTH + 254.0;
 
 
 
                     rBCBV = lBCBV;
-                    // For girders, LTCLengthTemp becomes the span left between the two end
+                    // For girders, panelSpan becomes the span left between the two end
                     // bottom-chord panels, which is what the vertical search below works with.
-                    LTCLengthTemp = LTCLengthTemp - lBCBV - rBCBV;
+                    panelSpan = panelSpan - lBCBV - rBCBV;
                     tempPanelBC = lBCBV;
                     _data.JBC_PANEL = tempPanelBC;
                 }
@@ -609,18 +609,18 @@ namespace Dynamic_Joist
                     while (!brokenLoop)
                     {
 
-                        lVert = (LTCLengthTemp - (RTCLengthTemp * _data.JPANEL_LENGTH)) / 2;
+                        lVert = (panelSpan - (panelCount * _data.JPANEL_LENGTH)) / 2;
                         if ((Math.Abs(lVert - 101.854)) < 1.524 || lVert >= 101.854)
                         {
                             brokenLoop = true;
                         }
                         else
                         {
-                            RTCLengthTemp = RTCLengthTemp - 2;
+                            panelCount = panelCount - 2;
 
                         }
 
-                        if (RTCLengthTemp <= 0)
+                        if (panelCount <= 0)
                         {
                             brokenLoop = true;
                         }
@@ -639,22 +639,22 @@ namespace Dynamic_Joist
                     // For the small K, the panel count is taken from the span between the seat
                     // points, plus extensions, less four panels. It is then made even. The end
                     // bottom-chord panel is whatever remains, split evenly between the two ends.
-                    LTCLengthTemp = span + _data.JXL + _data.JXR - (_data.JBRGL - designedSeatWidth + 50.8) - (_data.JBRGR - designedSeatWidth + 50.8) - _data.JPANEL_LENGTH * 4;
-                    RTCLengthTemp = Math.Floor(LTCLengthTemp / _data.JPANEL_LENGTH) - 2;
+                    panelSpan = span + _data.JXL + _data.JXR - (_data.JBRGL - designedSeatWidth + 50.8) - (_data.JBRGR - designedSeatWidth + 50.8) - _data.JPANEL_LENGTH * 4;
+                    panelCount = Math.Floor(panelSpan / _data.JPANEL_LENGTH) - 2;
 
 
-                    if (Math.Floor(RTCLengthTemp) % 2 == 0)
+                    if (Math.Floor(panelCount) % 2 == 0)
                     {
-                        RTCLengthTemp = Math.Floor(RTCLengthTemp);
+                        panelCount = Math.Floor(panelCount);
                     }
                     else
                     {
-                        RTCLengthTemp = Math.Floor(RTCLengthTemp) - 1;
+                        panelCount = Math.Floor(panelCount) - 1;
                     }
 
                     // Example: span 6000, panel 254, count 18. That gives (6000 - 4572 - 508) / 2
                     // = 460, then lVert = 254 and lMT = 460 - 254 = 206.
-                    lBCBV = (span - (RTCLengthTemp * _data.JPANEL_LENGTH) - (_data.JPANEL_LENGTH * 2)) / 2;
+                    lBCBV = (span - (panelCount * _data.JPANEL_LENGTH) - (_data.JPANEL_LENGTH * 2)) / 2;
                     rBCBV = lBCBV;
                     lVert = _data.JPANEL_LENGTH;
 
@@ -675,13 +675,13 @@ namespace Dynamic_Joist
                 _data.TC_PPx.Add(lMT);
                 _data.TC_PPx.Add(rBCO);
 
-                lTCH = rBCO;
+                tcPointX = rBCO;
                 // Math.Floor on the even count keeps a fractional count from adding an extra
                 // point.
-                for (int i = 0; i < Math.Floor(RTCLengthTemp); i++)
+                for (int i = 0; i < Math.Floor(panelCount); i++)
                 {
-                    lTCH += _data.JPANEL_LENGTH;
-                    _data.TC_PPx.Add(lTCH);
+                    tcPointX += _data.JPANEL_LENGTH;
+                    _data.TC_PPx.Add(tcPointX);
                 }
 
                 _data.TC_PPx.Add(span + _data.JXR - (_data.JBRGR - designedSeatWidth) - rMT + rVM);
@@ -692,11 +692,11 @@ namespace Dynamic_Joist
                 // measured back from span. Each bottom point pairs with a W, V, W group of webs.
                 _data.BC_PPx.Add(_data.JBC_PANEL);
 
-                rBCH = _data.TC_PPx[2] - _data.JPANEL_LENGTH;
-                for (int i = 0; i < Math.Floor(RTCLengthTemp / 2); i++)
+                bcPointX = _data.TC_PPx[2] - _data.JPANEL_LENGTH;
+                for (int i = 0; i < Math.Floor(panelCount / 2); i++)
                 {
-                    rBCH += (_data.JPANEL_LENGTH * 2);
-                    _data.BC_PPx.Add(rBCH);
+                    bcPointX += (_data.JPANEL_LENGTH * 2);
+                    _data.BC_PPx.Add(bcPointX);
                 }
                 _data.BC_PPx.Add(span - rBCBV);
 

@@ -94,9 +94,9 @@ namespace Dynamic_Joist
                 double designedSeatWidth = 0;
                 double designedSeatHLeg = 0;
                 double designedSeatVLeg = 0;
-                double designedChordThickness = 0;
-                bool is1RBroken = false;
-                bool is2RBroken = false;
+                double designedSeatThickness = 0;
+                bool isLeftSeatBroken = false;
+                bool isRightSeatBroken = false;
 
 
                 // Upper-casing lets "24k" or "30lh" match the series tests below, which are case
@@ -316,7 +316,7 @@ namespace Dynamic_Joist
                     designedSeatWidth = 6 * 25.4;
                     designedSeatHLeg = 4 * 25.4;
                     designedSeatVLeg = 7 * 25.4;
-                    designedChordThickness = 0.25 * 25.4;
+                    designedSeatThickness = 0.25 * 25.4;
 
                     _data.JCHORDT = 0.25 * 25.4;
                     _data.JWEBT = 0.25 * 25.4;
@@ -327,7 +327,7 @@ namespace Dynamic_Joist
                     designedSeatWidth = 6 * 25.4;
                     designedSeatHLeg = 3 * 25.4;
                     designedSeatVLeg = 3 * 25.4;
-                    designedChordThickness = 0.25 * 25.4;
+                    designedSeatThickness = 0.25 * 25.4;
 
                     _data.JCHORDT = 0.25 * 25.4;
                     _data.JWEBT = 0.25 * 25.4;
@@ -342,7 +342,7 @@ namespace Dynamic_Joist
                         designedSeatWidth = 4 * 25.4;
                         designedSeatHLeg = 2 * 25.4;
                         designedSeatVLeg = 2 * 25.4;
-                        designedChordThickness = 0.25 * 25.4;
+                        designedSeatThickness = 0.25 * 25.4;
 
                         _data.JCHORDT = 0.1875 * 25.4;
                         _data.JWEBT = 0.1875 * 25.4;
@@ -354,7 +354,7 @@ namespace Dynamic_Joist
                         designedSeatWidth = 4 * 25.4;
                         designedSeatHLeg = 2 * 25.4;
                         designedSeatVLeg = 2 * 25.4;
-                        designedChordThickness = 0.125 * 25.4;
+                        designedSeatThickness = 0.125 * 25.4;
 
                         _data.JCHORDT = 0.125 * 25.4;
                         _data.JWEBT = 0.125 * 25.4;
@@ -443,7 +443,7 @@ namespace Dynamic_Joist
                 // A left seat shallower than the series seat depth is flagged as broken. That flag
                 // later changes the class of the left seat parts and adds the left R1 reinforcing
                 // parts.
-                if (_data.JSDL < designedSeatDepth) is1RBroken = true;
+                if (_data.JSDL < designedSeatDepth) isLeftSeatBroken = true;
 
                 // With top-chord extension type 1, the seat keeps the series width. Any other type
                 // stretches it to the full bearing length.
@@ -476,7 +476,7 @@ namespace Dynamic_Joist
 
                 // This mirrors the left-end rules for the right seat, using JSDR, JTCXR_TYPE and
                 // JBRGR.
-                if (_data.JSDR < designedSeatDepth) is2RBroken = true;
+                if (_data.JSDR < designedSeatDepth) isRightSeatBroken = true;
 
                 if (_data.JTCXR_TYPE == 1)
                 {
@@ -930,7 +930,7 @@ namespace Dynamic_Joist
                                 _data.JR1_Left[tempIL].seatY2 = double.Parse((tempString.GetValue(13)).ToString()) * 25.4;
                                 _data.JR1_Left[tempIL].seatZ2 = double.Parse((tempString.GetValue(14)).ToString()) * 25.4;
                                 tempIL++;
-                                is1RBroken = true;
+                                isLeftSeatBroken = true;
                             }
                         }
                         else
@@ -969,7 +969,7 @@ namespace Dynamic_Joist
                                 _data.JR1_Right[tempR1].seatY2 = double.Parse((tempString.GetValue(13)).ToString()) * 25.4;
                                 _data.JR1_Right[tempR1].seatZ2 = double.Parse((tempString.GetValue(14)).ToString()) * 25.4;
                                 tempR1++;
-                                is2RBroken = true;
+                                isRightSeatBroken = true;
                             }
                         }
 
@@ -1022,7 +1022,7 @@ namespace Dynamic_Joist
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatWidth = _data.JCHORDW;
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatHLeg = designedSeatHLeg;
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatVLeg = designedSeatVLeg;
-                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness = designedChordThickness;
+                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness = designedSeatThickness;
 
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "L" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatHLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatVLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatDescription = "LEFT_SEAT";
@@ -1056,7 +1056,7 @@ namespace Dynamic_Joist
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatWidth = _data.JCHORDW;
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatHLeg = designedSeatHLeg;
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatVLeg = designedSeatVLeg;
-                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness = designedChordThickness;
+                        _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness = designedSeatThickness;
 
                         _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatProfile = "L" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatHLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatVLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Left[_data.JSeat_Left.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
 
@@ -1199,7 +1199,7 @@ namespace Dynamic_Joist
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatWidth = _data.JCHORDW;
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatHLeg = designedSeatHLeg;
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatVLeg = designedSeatVLeg;
-                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness = designedChordThickness;
+                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness = designedSeatThickness;
 
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "L" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatHLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatVLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
 
@@ -1233,7 +1233,7 @@ namespace Dynamic_Joist
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatWidth = _data.JCHORDW;
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatHLeg = designedSeatHLeg;
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatVLeg = designedSeatVLeg;
-                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness = designedChordThickness;
+                        _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness = designedSeatThickness;
 
                         _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatProfile = "L" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatHLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatVLeg.ToString(CultureInfo.InvariantCulture) + "X" + _data.JSeat_Right[_data.JSeat_Right.Count - 1].seatThickness.ToString(CultureInfo.InvariantCulture);
 
@@ -1498,7 +1498,7 @@ namespace Dynamic_Joist
 
                         // A broken seat swaps its class: "2" becomes "6", and any other class
                         // becomes "2". This makes short seats stand out in the model.
-                        if (is1RBroken)
+                        if (isLeftSeatBroken)
                         {
                             if (_data.JCLASS == "2")
                             {
@@ -1529,7 +1529,7 @@ namespace Dynamic_Joist
                         LSeatPart2.Finish = _data.JFINISH;
                         LSeatPart2.Class = _data.JCLASS;
 
-                        if (is1RBroken)
+                        if (isLeftSeatBroken)
                         {
                             if (_data.JCLASS == "2")
                             {
@@ -1599,7 +1599,7 @@ namespace Dynamic_Joist
                         LSeatPart1.Finish = _data.JFINISH;
                         LSeatPart1.Class = _data.JCLASS;
 
-                        if (is1RBroken)
+                        if (isLeftSeatBroken)
                         {
                             if (_data.JCLASS == "2")
                             {
@@ -1628,7 +1628,7 @@ namespace Dynamic_Joist
                         LSeatPart2.Finish = _data.JFINISH;
                         LSeatPart2.Class = _data.JCLASS;
 
-                        if (is1RBroken)
+                        if (isLeftSeatBroken)
                         {
                             if (_data.JCLASS == "2")
                             {
@@ -1662,7 +1662,7 @@ namespace Dynamic_Joist
                             LSeatPart3.Class = _data.JCLASS;
 
 
-                            if (is1RBroken)
+                            if (isLeftSeatBroken)
                             {
                                 if (_data.JCLASS == "2")
                                 {
@@ -1753,7 +1753,7 @@ namespace Dynamic_Joist
                         RSeatPart1.Finish = _data.JFINISH;
                         RSeatPart1.Class = _data.JCLASS;
 
-                        if (is2RBroken)
+                        if (isRightSeatBroken)
                         {
                             if (_data.JCLASS == "2")
                             {
@@ -1784,7 +1784,7 @@ namespace Dynamic_Joist
                         RSeatPart2.Finish = _data.JFINISH;
                         RSeatPart2.Class = _data.JCLASS;
 
-                        if (is2RBroken)
+                        if (isRightSeatBroken)
                         {
                             if (_data.JCLASS == "2")
                             {
@@ -1850,7 +1850,7 @@ namespace Dynamic_Joist
                         RSeatPart1.Finish = _data.JFINISH;
                         RSeatPart1.Class = _data.JCLASS;
 
-                        if (is2RBroken)
+                        if (isRightSeatBroken)
                         {
                             if (_data.JCLASS == "2")
                             {
@@ -1879,7 +1879,7 @@ namespace Dynamic_Joist
                         RSeatPart2.Finish = _data.JFINISH;
                         RSeatPart2.Class = _data.JCLASS;
 
-                        if (is2RBroken)
+                        if (isRightSeatBroken)
                         {
                             if (_data.JCLASS == "2")
                             {
@@ -1912,7 +1912,7 @@ namespace Dynamic_Joist
                             RSeatPart3.Finish = _data.JFINISH;
                             RSeatPart3.Class = _data.JCLASS;
 
-                            if (is2RBroken)
+                            if (isRightSeatBroken)
                             {
                                 if (_data.JCLASS == "2")
                                 {
@@ -2567,7 +2567,7 @@ namespace Dynamic_Joist
 
                 // Reinforcing uses the first two R1 parts from the seats file. A seat flagged
                 // broken only because of its depth, without those rows, gets no reinforcing.
-                if (is1RBroken && _data.JR1_Left.Count > 1)
+                if (isLeftSeatBroken && _data.JR1_Left.Count > 1)
                 {
 
 
@@ -2617,7 +2617,7 @@ namespace Dynamic_Joist
                 }
 
 
-                if (is2RBroken && _data.JR1_Right.Count > 1)
+                if (isRightSeatBroken && _data.JR1_Right.Count > 1)
                 {
                     Beam rbReinforcing1 = new Beam();
                     rbReinforcing1.StartPoint = new Point(_data.JR1_Right[0].seatX1, _data.JR1_Right[0].seatY1, _data.JR1_Right[0].seatZ1);

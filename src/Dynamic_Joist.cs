@@ -1985,8 +1985,8 @@ namespace Dynamic_Joist
                 int startTC = 0;
                 int startBC = 0;
 
-                double lTCLength = 0;
-                double lBCLength = 0;
+                double tcArcRadius = 0;
+                double bcArcRadius = 0;
 
                 // When the chord file exists, its own panel points are appended after the computed
                 // ones. startTC and startBC mark where they begin, so only file points shape the
@@ -2019,7 +2019,7 @@ namespace Dynamic_Joist
                                 _data.TC_PPx.Add((double.Parse((tempString.GetValue(8)).ToString())) * 25.4);
                                 _data.TC_PPy.Add((double.Parse((tempString.GetValue(9)).ToString())) * 25.4);
                             }
-                            lTCLength = double.Parse((tempString.GetValue(14)).ToString()) * 25.4;
+                            tcArcRadius = double.Parse((tempString.GetValue(14)).ToString()) * 25.4;
 
                         }
                         else
@@ -2035,7 +2035,7 @@ namespace Dynamic_Joist
                                 _data.BC_PPx.Add((double.Parse((tempString.GetValue(8)).ToString())) * 25.4);
                                 _data.BC_PPy.Add((double.Parse((tempString.GetValue(9)).ToString())) * 25.4);
                             }
-                            lBCLength = double.Parse((tempString.GetValue(14)).ToString()) * 25.4;
+                            bcArcRadius = double.Parse((tempString.GetValue(14)).ToString()) * 25.4;
                         }
                     }
 
@@ -2156,36 +2156,36 @@ namespace Dynamic_Joist
                     members.Add(pb1);
                     joistassembly = pb.GetAssembly();
                 }
-                else if (lTCLength > 0)
+                else if (tcArcRadius > 0)
                 {
                     PolyBeam pb = new PolyBeam();
                     PolyBeam pb1 = new PolyBeam();
                     Point tPoint1 = new Point();
-                    Point tPoint1e = new Point();
+                    Point arcMidPoint = new Point();
                     Point tPoint2 = new Point();
 
-                    double lAngle = 0;
-                    double TCN2 = 0;
-                    double tempTCY1 = 0;
+                    double halfArcSpan = 0;
+                    double arcMidX = 0;
+                    double arcMidY = 0;
 
                     tPoint1 = new Point(_data.TC_PPx[_data.TC_PPx.Count - 2], _data.TC_PPy[_data.TC_PPy.Count - 2], 0.0);
                     tPoint2 = new Point(_data.TC_PPx[_data.TC_PPx.Count - 1], _data.TC_PPy[_data.TC_PPy.Count - 1], 0.0);
 
-                    lAngle = 0.5 * Distance.PointToPoint(tPoint2, tPoint1);
-                    TCN2 = _data.TC_PPx[_data.TC_PPx.Count - 2] + lAngle;
+                    halfArcSpan = 0.5 * Distance.PointToPoint(tPoint2, tPoint1);
+                    arcMidX = _data.TC_PPx[_data.TC_PPx.Count - 2] + halfArcSpan;
 
                     // The arc's mid point sits below the chord by the sagitta, R - √(R² - (c/2)²).
                     // The point's own |y| is also taken off. Example: R 10000 and half chord 5000
                     // give 10000 - 8660.3 = 1339.7. A half chord larger than R makes the square
                     // root NaN.
-                    tempTCY1 = lTCLength - Math.Abs(tPoint1.Y) - Math.Sqrt(Math.Pow(lTCLength, 2) - Math.Pow(lAngle, 2));
+                    arcMidY = tcArcRadius - Math.Abs(tPoint1.Y) - Math.Sqrt(Math.Pow(tcArcRadius, 2) - Math.Pow(halfArcSpan, 2));
 
-                    tPoint1e = new Point(TCN2, tempTCY1, 0);
+                    arcMidPoint = new Point(arcMidX, arcMidY, 0);
 
                     ContourPoint cp = new ContourPoint(tPoint1, null);
                     pb.Contour.AddContourPoint(cp);
 
-                    ContourPoint cp1 = new ContourPoint(tPoint1e, new Chamfer(0, 0, Chamfer.ChamferTypeEnum.CHAMFER_ARC_POINT));
+                    ContourPoint cp1 = new ContourPoint(arcMidPoint, new Chamfer(0, 0, Chamfer.ChamferTypeEnum.CHAMFER_ARC_POINT));
                     pb.Contour.AddContourPoint(cp1);
 
                     ContourPoint cp2 = new ContourPoint(tPoint2, null);
@@ -2195,16 +2195,16 @@ namespace Dynamic_Joist
 
                     tPoint1 = new Point(_data.TC_PPx[_data.TC_PPx.Count - 2], _data.TC_PPy[_data.TC_PPy.Count - 2], (_data.JCHORD_GAP * -0.5));
                     tPoint2 = new Point(_data.TC_PPx[_data.TC_PPx.Count - 1], _data.TC_PPy[_data.TC_PPy.Count - 1], (_data.JCHORD_GAP * -0.5));
-                    lAngle = 0.5 * Distance.PointToPoint(tPoint2, tPoint1);
-                    TCN2 = _data.TC_PPx[_data.TC_PPx.Count - 2] + lAngle;
-                    tempTCY1 = lTCLength - Math.Abs(tPoint1.Y) - Math.Sqrt(Math.Pow(lTCLength, 2) - Math.Pow(lAngle, 2));
+                    halfArcSpan = 0.5 * Distance.PointToPoint(tPoint2, tPoint1);
+                    arcMidX = _data.TC_PPx[_data.TC_PPx.Count - 2] + halfArcSpan;
+                    arcMidY = tcArcRadius - Math.Abs(tPoint1.Y) - Math.Sqrt(Math.Pow(tcArcRadius, 2) - Math.Pow(halfArcSpan, 2));
 
-                    tPoint1e = new Point(TCN2, tempTCY1, (_data.JCHORD_GAP * -0.5));
+                    arcMidPoint = new Point(arcMidX, arcMidY, (_data.JCHORD_GAP * -0.5));
 
                     ContourPoint cp3 = new ContourPoint(tPoint1, null);
                     pb1.Contour.AddContourPoint(cp3);
 
-                    ContourPoint cp4 = new ContourPoint(tPoint1e, new Chamfer(0, 0, Chamfer.ChamferTypeEnum.CHAMFER_ARC_POINT));
+                    ContourPoint cp4 = new ContourPoint(arcMidPoint, new Chamfer(0, 0, Chamfer.ChamferTypeEnum.CHAMFER_ARC_POINT));
                     pb1.Contour.AddContourPoint(cp4);
 
                     ContourPoint cp5 = new ContourPoint(tPoint2, null);
@@ -2395,34 +2395,34 @@ namespace Dynamic_Joist
                     pbtcl.Insert();
                     members.Add(pbtcl);
                 }
-                else if (lBCLength > 0)
+                else if (bcArcRadius > 0)
                 {
                     PolyBeam pbtcr = new PolyBeam();
                     PolyBeam pbtcl = new PolyBeam();
 
                     Point tPoint1 = new Point();
-                    Point tPoint1e = new Point();
+                    Point arcMidPoint = new Point();
                     Point tPoint2 = new Point();
 
-                    double lAngle = 0;
-                    double tempBCN2 = 0;
-                    double tempBCY1 = 0;
+                    double halfArcSpan = 0;
+                    double arcMidX = 0;
+                    double arcMidY = 0;
 
                     tPoint1 = new Point(_data.BC_PPx[_data.BC_PPx.Count - 1], _data.BC_PPy[_data.BC_PPy.Count - 1], _data.JCHORD_GAP * 0.5);
                     tPoint2 = new Point(_data.BC_PPx[_data.BC_PPx.Count - 2], _data.BC_PPy[_data.BC_PPy.Count - 2], _data.JCHORD_GAP * 0.5);
 
-                    lAngle = 0.5 * Distance.PointToPoint(tPoint2, tPoint1);
+                    halfArcSpan = 0.5 * Distance.PointToPoint(tPoint2, tPoint1);
 
-                    tempBCN2 = _data.BC_PPx[_data.BC_PPx.Count - 1] - lAngle;
+                    arcMidX = _data.BC_PPx[_data.BC_PPx.Count - 1] - halfArcSpan;
 
-                    tempBCY1 = lBCLength - Math.Abs(tPoint1.Y) - Math.Sqrt(Math.Pow(lBCLength, 2) - Math.Pow(lAngle, 2));
+                    arcMidY = bcArcRadius - Math.Abs(tPoint1.Y) - Math.Sqrt(Math.Pow(bcArcRadius, 2) - Math.Pow(halfArcSpan, 2));
 
-                    tPoint1e = new Point(tempBCN2, tempBCY1, (_data.JCHORD_GAP * 0.5));
+                    arcMidPoint = new Point(arcMidX, arcMidY, (_data.JCHORD_GAP * 0.5));
 
                     ContourPoint cp = new ContourPoint(tPoint1, null);
                     pbtcr.Contour.AddContourPoint(cp);
 
-                    ContourPoint cp1 = new ContourPoint(tPoint1e, new Chamfer(0, 0, Chamfer.ChamferTypeEnum.CHAMFER_ARC_POINT));
+                    ContourPoint cp1 = new ContourPoint(arcMidPoint, new Chamfer(0, 0, Chamfer.ChamferTypeEnum.CHAMFER_ARC_POINT));
                     pbtcr.Contour.AddContourPoint(cp1);
 
                     ContourPoint cp2 = new ContourPoint(tPoint2, null);
@@ -2432,19 +2432,19 @@ namespace Dynamic_Joist
                     tPoint1 = new Point(_data.BC_PPx[_data.BC_PPx.Count - 2], _data.BC_PPy[_data.BC_PPy.Count - 2], _data.JCHORD_GAP * -0.5);
                     tPoint2 = new Point(_data.BC_PPx[_data.BC_PPx.Count - 1], _data.BC_PPy[_data.BC_PPy.Count - 1], _data.JCHORD_GAP * -0.5);
 
-                    lAngle = 0.5 * Distance.PointToPoint(tPoint2, tPoint1);
+                    halfArcSpan = 0.5 * Distance.PointToPoint(tPoint2, tPoint1);
 
-                    tempBCN2 = _data.BC_PPx[_data.BC_PPx.Count - 2] + lAngle;
+                    arcMidX = _data.BC_PPx[_data.BC_PPx.Count - 2] + halfArcSpan;
 
 
-                    tempBCY1 = lBCLength - Math.Abs(tPoint1.Y) - Math.Sqrt(Math.Pow(lBCLength, 2) - Math.Pow(lAngle, 2));
+                    arcMidY = bcArcRadius - Math.Abs(tPoint1.Y) - Math.Sqrt(Math.Pow(bcArcRadius, 2) - Math.Pow(halfArcSpan, 2));
 
-                    tPoint1e = new Point(tempBCN2, tempBCY1, _data.JCHORD_GAP * -0.5);
+                    arcMidPoint = new Point(arcMidX, arcMidY, _data.JCHORD_GAP * -0.5);
 
                     ContourPoint cp3 = new ContourPoint(tPoint1, null);
                     pbtcl.Contour.AddContourPoint(cp3);
 
-                    ContourPoint cp4 = new ContourPoint(tPoint1e, new Chamfer(0, 0, Chamfer.ChamferTypeEnum.CHAMFER_ARC_POINT));
+                    ContourPoint cp4 = new ContourPoint(arcMidPoint, new Chamfer(0, 0, Chamfer.ChamferTypeEnum.CHAMFER_ARC_POINT));
                     pbtcl.Contour.AddContourPoint(cp4);
 
                     ContourPoint cp5 = new ContourPoint(tPoint2, null);

@@ -2815,61 +2815,57 @@ namespace Dynamic_Joist
                             WB2.Finish = _data.JFINISH;
                             WB2.Class = _data.JCLASS;
 
-                            // tempX and tempY start at the web's midpoint. They are then moved
-                            // across the web by half its width and back by half the chord-gap pack
-                            // (weatr, in inches), along the web's normal.
-                            double tempX = _data.JWebs[i].webX1 + (_data.JWebs[i].webX1 - _data.JWebs[i].webX2) / 2 * -1;
-                            double tempY = _data.JWebs[i].webY1 + (_data.JWebs[i].webY1 - _data.JWebs[i].webY2) / 2 * -1;
-                            double tempZ = 0;
+                            // The clip starts at the web's midpoint, moves across the web by half
+                            // its width and back by half the chord-gap pack (halfPackInches, in
+                            // inches), along the web's normal.
+                            double clipStartX = _data.JWebs[i].webX1 + (_data.JWebs[i].webX1 - _data.JWebs[i].webX2) / 2 * -1;
+                            double clipStartY = _data.JWebs[i].webY1 + (_data.JWebs[i].webY1 - _data.JWebs[i].webY2) / 2 * -1;
 
-                            // whyp is the cosine of the web's slope. Example: a 600 rise over a
+                            // The cosine of the web's slope. Example: a 600 rise over a
                             // 600 run gives 0.7071. A vertical web divides by zero, which
-                            // Math.Atan handles as π/2, giving whyp ≈ 0.
-                            double whyp = (Math.Cos(Math.Atan((Math.Abs(_data.JWebs[i].webY1 - _data.JWebs[i].webY2)) / (Math.Abs(_data.JWebs[i].webX2 - _data.JWebs[i].webX1)))));
+                            // Math.Atan handles as π/2, giving webSlopeCos ≈ 0.
+                            double webSlopeCos = (Math.Cos(Math.Atan((Math.Abs(_data.JWebs[i].webY1 - _data.JWebs[i].webY2)) / (Math.Abs(_data.JWebs[i].webX2 - _data.JWebs[i].webX1)))));
 
-                            double weatr = 0;
-
-                            weatr = ((_data.JCHORD_GAP / 25.4) + (_data.JCHORDT / 25.4 * 2)) / 2;
+                            double halfPackInches = ((_data.JCHORD_GAP / 25.4) + (_data.JCHORDT / 25.4 * 2)) / 2;
 
                             if (_data.JWebs[i].webX1 < _data.JWebs[i].webX2)
                             {
-                                tempX = tempX + ((_data.JWebs[i].webWidth / 25.4) / 2) * whyp * 25.4;
-                                tempY = tempY + Math.Sqrt((_data.JWebs[i].webWidth / 25.4) / 2 * ((_data.JWebs[i].webWidth / 25.4) / 2) - ((_data.JWebs[i].webWidth / 25.4) / 2) * whyp * ((_data.JWebs[i].webWidth / 25.4) / 2 * whyp)) * 25.4;
+                                clipStartX = clipStartX + ((_data.JWebs[i].webWidth / 25.4) / 2) * webSlopeCos * 25.4;
+                                clipStartY = clipStartY + Math.Sqrt((_data.JWebs[i].webWidth / 25.4) / 2 * ((_data.JWebs[i].webWidth / 25.4) / 2) - ((_data.JWebs[i].webWidth / 25.4) / 2) * webSlopeCos * ((_data.JWebs[i].webWidth / 25.4) / 2 * webSlopeCos)) * 25.4;
 
-                                tempX = tempX - weatr * whyp * 25.4;
-                                tempY = tempY - Math.Sqrt(weatr * weatr - (weatr * whyp * (weatr * whyp))) * 25.4;
+                                clipStartX = clipStartX - halfPackInches * webSlopeCos * 25.4;
+                                clipStartY = clipStartY - Math.Sqrt(halfPackInches * halfPackInches - (halfPackInches * webSlopeCos * (halfPackInches * webSlopeCos))) * 25.4;
                             }
                             else if (_data.JWebs[i].webX1 > _data.JWebs[i].webX2)
                             {
-                                tempX = tempX - ((_data.JWebs[i].webWidth / 25.4) / 2) * whyp * 25.4;
-                                tempY = tempY + Math.Sqrt((_data.JWebs[i].webWidth / 25.4) / 2 * ((_data.JWebs[i].webWidth / 25.4) / 2) - ((_data.JWebs[i].webWidth / 25.4) / 2) * whyp * ((_data.JWebs[i].webWidth / 25.4) / 2 * whyp)) * 25.4;
+                                clipStartX = clipStartX - ((_data.JWebs[i].webWidth / 25.4) / 2) * webSlopeCos * 25.4;
+                                clipStartY = clipStartY + Math.Sqrt((_data.JWebs[i].webWidth / 25.4) / 2 * ((_data.JWebs[i].webWidth / 25.4) / 2) - ((_data.JWebs[i].webWidth / 25.4) / 2) * webSlopeCos * ((_data.JWebs[i].webWidth / 25.4) / 2 * webSlopeCos)) * 25.4;
 
-                                tempX = tempX + weatr * whyp * 25.4;
-                                tempY = tempY - Math.Sqrt(weatr * weatr - (weatr * whyp * (weatr * whyp))) * 25.4;
+                                clipStartX = clipStartX + halfPackInches * webSlopeCos * 25.4;
+                                clipStartY = clipStartY - Math.Sqrt(halfPackInches * halfPackInches - (halfPackInches * webSlopeCos * (halfPackInches * webSlopeCos))) * 25.4;
                             }
 
-                            double tempX2 = 0;
+                            double clipEndX = 0;
 
                             if (_data.JWebs[i].webX1 > _data.JWebs[i].webX2)
                             {
                                 // A 2.5 in (63.5) piece runs from the offset point along the web's
                                 // slope. For a vertical web it drops straight down.
-                                tempX2 = tempX - 63.5 * whyp;
+                                clipEndX = clipStartX - 63.5 * webSlopeCos;
                             }
                             else if (_data.JWebs[i].webX1 < _data.JWebs[i].webX2)
                             {
-                                tempX2 = tempX + 63.5 * whyp;
+                                clipEndX = clipStartX + 63.5 * webSlopeCos;
                             }
                             else
                             {
-                                tempX2 = tempX;
+                                clipEndX = clipStartX;
                             }
 
-                            double tempY2 = tempY - Math.Sqrt(63.5 * 63.5 - Math.Abs(tempX2 - tempX) * Math.Abs(tempX2 - tempX));
+                            double clipEndY = clipStartY - Math.Sqrt(63.5 * 63.5 - Math.Abs(clipEndX - clipStartX) * Math.Abs(clipEndX - clipStartX));
 
-                            double tempZ2 = 0;
-                            WBC2.StartPoint = new Point(tempX, tempY, tempZ);
-                            WBC2.EndPoint = new Point(tempX2, tempY2, tempZ2);
+                            WBC2.StartPoint = new Point(clipStartX, clipStartY, 0);
+                            WBC2.EndPoint = new Point(clipEndX, clipEndY, 0);
                             WBC2.Profile.ProfileString = "L" + (1.5 * 25.4).ToString(CultureInfo.InvariantCulture) + "X" + (1.5 * 25.4).ToString(CultureInfo.InvariantCulture) + "X" + (0.09 * 25.4).ToString(CultureInfo.InvariantCulture);
                             WBC2.PartNumber.Prefix = "J";
                             WBC2.AssemblyNumber.Prefix = "J";

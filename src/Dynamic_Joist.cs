@@ -2328,8 +2328,8 @@ namespace Dynamic_Joist
 
                 if ((_data.BC_PPx.Count - startBC) > 2)
                 {
-                    PolyBeam pbtcr = new PolyBeam();
-                    PolyBeam pbtcl = new PolyBeam();
+                    PolyBeam pbbcr = new PolyBeam();
+                    PolyBeam pbbcl = new PolyBeam();
 
 
                     // The front bottom-chord angle takes its points in reverse order, so both
@@ -2337,68 +2337,68 @@ namespace Dynamic_Joist
                     for (int i = _data.BC_PPx.Count - 1; i >= startBC; i--)
                     {
                         ContourPoint cp = new ContourPoint(new Point(_data.BC_PPx[i], _data.BC_PPy[i], _data.JCHORD_GAP * 0.5), null);
-                        pbtcr.Contour.AddContourPoint(cp);
+                        pbbcr.Contour.AddContourPoint(cp);
                     }
 
                     for (int i = startBC; i < _data.BC_PPx.Count; i++)
                     {
                         ContourPoint cp1 = new ContourPoint(new Point(_data.BC_PPx[i], _data.BC_PPy[i], (_data.JCHORD_GAP * -0.5)), null);
-                        pbtcl.Contour.AddContourPoint(cp1);
+                        pbbcl.Contour.AddContourPoint(cp1);
                     }
 
                     if (_data.JBC_PROFILE == "")
                     {
-                        pbtcr.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
+                        pbbcr.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
-                        pbtcr.Profile.ProfileString = _data.JBC_PROFILE;
+                        pbbcr.Profile.ProfileString = _data.JBC_PROFILE;
                     }
 
 
-                    pbtcr.PartNumber.Prefix = "J";
-                    pbtcr.AssemblyNumber.Prefix = "J";
+                    pbbcr.PartNumber.Prefix = "J";
+                    pbbcr.AssemblyNumber.Prefix = "J";
 
 
-                    pbtcr.Name = "BOTTOM_CHORD1";
-                    pbtcr.Material.MaterialString = "50";
-                    pbtcr.Finish = _data.JFINISH;
-                    pbtcr.Class = _data.JCLASS;
+                    pbbcr.Name = "BOTTOM_CHORD1";
+                    pbbcr.Material.MaterialString = "50";
+                    pbbcr.Finish = _data.JFINISH;
+                    pbbcr.Class = _data.JCLASS;
 
-                    pbtcr.Position.Plane = Position.PlaneEnum.RIGHT;
-                    pbtcr.Position.Rotation = Position.RotationEnum.TOP;
-                    pbtcr.Position.Depth = Position.DepthEnum.FRONT;
-                    pbtcr.Insert();
-                    members.Add(pbtcr);
+                    pbbcr.Position.Plane = Position.PlaneEnum.RIGHT;
+                    pbbcr.Position.Rotation = Position.RotationEnum.TOP;
+                    pbbcr.Position.Depth = Position.DepthEnum.FRONT;
+                    pbbcr.Insert();
+                    members.Add(pbbcr);
 
                     if (_data.JBC_PROFILE == "")
                     {
-                        pbtcl.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
+                        pbbcl.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
-                        pbtcl.Profile.ProfileString = _data.JBC_PROFILE;
+                        pbbcl.Profile.ProfileString = _data.JBC_PROFILE;
                     }
 
 
-                    pbtcl.PartNumber.Prefix = "J";
-                    pbtcl.AssemblyNumber.Prefix = "J";
+                    pbbcl.PartNumber.Prefix = "J";
+                    pbbcl.AssemblyNumber.Prefix = "J";
 
-                    pbtcl.Name = "BOTTOM_CHORD2";
-                    pbtcl.Material.MaterialString = "50";
-                    pbtcl.Finish = _data.JFINISH;
-                    pbtcl.Class = _data.JCLASS;
+                    pbbcl.Name = "BOTTOM_CHORD2";
+                    pbbcl.Material.MaterialString = "50";
+                    pbbcl.Finish = _data.JFINISH;
+                    pbbcl.Class = _data.JCLASS;
 
-                    pbtcl.Position.Plane = Position.PlaneEnum.LEFT;
-                    pbtcl.Position.Rotation = Position.RotationEnum.BELOW;
-                    pbtcl.Position.Depth = Position.DepthEnum.BEHIND;
-                    pbtcl.Insert();
-                    members.Add(pbtcl);
+                    pbbcl.Position.Plane = Position.PlaneEnum.LEFT;
+                    pbbcl.Position.Rotation = Position.RotationEnum.BELOW;
+                    pbbcl.Position.Depth = Position.DepthEnum.BEHIND;
+                    pbbcl.Insert();
+                    members.Add(pbbcl);
                 }
                 else if (bcArcRadius > 0)
                 {
-                    PolyBeam pbtcr = new PolyBeam();
-                    PolyBeam pbtcl = new PolyBeam();
+                    PolyBeam pbbcr = new PolyBeam();
+                    PolyBeam pbbcl = new PolyBeam();
 
                     Point tPoint1 = new Point();
                     Point arcMidPoint = new Point();
@@ -2420,13 +2420,13 @@ namespace Dynamic_Joist
                     arcMidPoint = new Point(arcMidX, arcMidY, (_data.JCHORD_GAP * 0.5));
 
                     ContourPoint cp = new ContourPoint(tPoint1, null);
-                    pbtcr.Contour.AddContourPoint(cp);
+                    pbbcr.Contour.AddContourPoint(cp);
 
                     ContourPoint cp1 = new ContourPoint(arcMidPoint, new Chamfer(0, 0, Chamfer.ChamferTypeEnum.CHAMFER_ARC_POINT));
-                    pbtcr.Contour.AddContourPoint(cp1);
+                    pbbcr.Contour.AddContourPoint(cp1);
 
                     ContourPoint cp2 = new ContourPoint(tPoint2, null);
-                    pbtcr.Contour.AddContourPoint(cp2);
+                    pbbcr.Contour.AddContourPoint(cp2);
 
 
                     tPoint1 = new Point(_data.BC_PPx[_data.BC_PPx.Count - 2], _data.BC_PPy[_data.BC_PPy.Count - 2], _data.JCHORD_GAP * -0.5);
@@ -2442,125 +2442,125 @@ namespace Dynamic_Joist
                     arcMidPoint = new Point(arcMidX, arcMidY, _data.JCHORD_GAP * -0.5);
 
                     ContourPoint cp3 = new ContourPoint(tPoint1, null);
-                    pbtcl.Contour.AddContourPoint(cp3);
+                    pbbcl.Contour.AddContourPoint(cp3);
 
                     ContourPoint cp4 = new ContourPoint(arcMidPoint, new Chamfer(0, 0, Chamfer.ChamferTypeEnum.CHAMFER_ARC_POINT));
-                    pbtcl.Contour.AddContourPoint(cp4);
+                    pbbcl.Contour.AddContourPoint(cp4);
 
                     ContourPoint cp5 = new ContourPoint(tPoint2, null);
-                    pbtcl.Contour.AddContourPoint(cp5);
+                    pbbcl.Contour.AddContourPoint(cp5);
 
 
                     if (_data.JBC_PROFILE == "")
                     {
-                        pbtcr.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
+                        pbbcr.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
-                        pbtcr.Profile.ProfileString = _data.JBC_PROFILE;
+                        pbbcr.Profile.ProfileString = _data.JBC_PROFILE;
                     }
 
-                    pbtcr.PartNumber.Prefix = "J";
-                    pbtcr.AssemblyNumber.Prefix = "J";
+                    pbbcr.PartNumber.Prefix = "J";
+                    pbbcr.AssemblyNumber.Prefix = "J";
 
 
-                    pbtcr.Name = "BOTTOM_CHORD1";
-                    pbtcr.Material.MaterialString = "50";
-                    pbtcr.Finish = _data.JFINISH;
-                    pbtcr.Class = _data.JCLASS;
+                    pbbcr.Name = "BOTTOM_CHORD1";
+                    pbbcr.Material.MaterialString = "50";
+                    pbbcr.Finish = _data.JFINISH;
+                    pbbcr.Class = _data.JCLASS;
 
 
-                    pbtcr.Position.Plane = Position.PlaneEnum.RIGHT;
-                    pbtcr.Position.Rotation = Position.RotationEnum.TOP;
-                    pbtcr.Position.Depth = Position.DepthEnum.FRONT;
-                    pbtcr.Insert();
-                    members.Add(pbtcr);
+                    pbbcr.Position.Plane = Position.PlaneEnum.RIGHT;
+                    pbbcr.Position.Rotation = Position.RotationEnum.TOP;
+                    pbbcr.Position.Depth = Position.DepthEnum.FRONT;
+                    pbbcr.Insert();
+                    members.Add(pbbcr);
 
                     if (_data.JBC_PROFILE == "")
                     {
-                        pbtcl.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
+                        pbbcl.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
-                        pbtcl.Profile.ProfileString = _data.JBC_PROFILE;
+                        pbbcl.Profile.ProfileString = _data.JBC_PROFILE;
                     }
 
-                    pbtcl.PartNumber.Prefix = "J";
-                    pbtcl.AssemblyNumber.Prefix = "J";
+                    pbbcl.PartNumber.Prefix = "J";
+                    pbbcl.AssemblyNumber.Prefix = "J";
 
 
-                    pbtcl.Name = "BOTTOM_CHORD2";
-                    pbtcl.Material.MaterialString = "50";
-                    pbtcl.Finish = _data.JFINISH;
-                    pbtcl.Class = _data.JCLASS;
+                    pbbcl.Name = "BOTTOM_CHORD2";
+                    pbbcl.Material.MaterialString = "50";
+                    pbbcl.Finish = _data.JFINISH;
+                    pbbcl.Class = _data.JCLASS;
 
 
-                    pbtcl.Position.Plane = Position.PlaneEnum.LEFT;
-                    pbtcl.Position.Rotation = Position.RotationEnum.BELOW;
-                    pbtcl.Position.Depth = Position.DepthEnum.BEHIND;
-                    pbtcl.Insert();
-                    members.Add(pbtcl);
+                    pbbcl.Position.Plane = Position.PlaneEnum.LEFT;
+                    pbbcl.Position.Rotation = Position.RotationEnum.BELOW;
+                    pbbcl.Position.Depth = Position.DepthEnum.BEHIND;
+                    pbbcl.Insert();
+                    members.Add(pbbcl);
                 }
                 else
                 {
 
-                    Beam tcbr = new Beam();
-                    Beam tcbl = new Beam();
+                    Beam bcbr = new Beam();
+                    Beam bcbl = new Beam();
 
-                    tcbr.StartPoint = new Point(_data.BC_PPx[_data.BC_PPx.Count - 1], _data.BC_PPy[_data.BC_PPy.Count - 1], _data.JCHORD_GAP * 0.5);
-                    tcbr.EndPoint = new Point(_data.BC_PPx[_data.BC_PPx.Count - 2], _data.BC_PPy[_data.BC_PPy.Count - 2], _data.JCHORD_GAP * 0.5);
+                    bcbr.StartPoint = new Point(_data.BC_PPx[_data.BC_PPx.Count - 1], _data.BC_PPy[_data.BC_PPy.Count - 1], _data.JCHORD_GAP * 0.5);
+                    bcbr.EndPoint = new Point(_data.BC_PPx[_data.BC_PPx.Count - 2], _data.BC_PPy[_data.BC_PPy.Count - 2], _data.JCHORD_GAP * 0.5);
 
-                    tcbl.StartPoint = new Point(_data.BC_PPx[_data.BC_PPx.Count - 2], _data.BC_PPy[_data.BC_PPy.Count - 2], _data.JCHORD_GAP * -0.5);
-                    tcbl.EndPoint = new Point(_data.BC_PPx[_data.BC_PPx.Count - 1], _data.BC_PPy[_data.BC_PPy.Count - 1], _data.JCHORD_GAP * -0.5);
-
-                    if (_data.JBC_PROFILE == "")
-                    {
-                        tcbr.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
-                    }
-                    else
-                    {
-                        tcbr.Profile.ProfileString = _data.JBC_PROFILE;
-                    }
-
-
-                    tcbr.PartNumber.Prefix = "J";
-                    tcbr.AssemblyNumber.Prefix = "J";
-
-
-                    tcbr.Name = "BOTTOM_CHORD1";
-                    tcbr.Material.MaterialString = "50";
-                    tcbr.Finish = _data.JFINISH;
-                    tcbr.Class = _data.JCLASS;
-
-                    tcbr.Position.Plane = Position.PlaneEnum.RIGHT;
-                    tcbr.Position.Rotation = Position.RotationEnum.TOP;
-                    tcbr.Position.Depth = Position.DepthEnum.FRONT;
-                    tcbr.Insert();
-                    members.Add(tcbr);
+                    bcbl.StartPoint = new Point(_data.BC_PPx[_data.BC_PPx.Count - 2], _data.BC_PPy[_data.BC_PPy.Count - 2], _data.JCHORD_GAP * -0.5);
+                    bcbl.EndPoint = new Point(_data.BC_PPx[_data.BC_PPx.Count - 1], _data.BC_PPy[_data.BC_PPy.Count - 1], _data.JCHORD_GAP * -0.5);
 
                     if (_data.JBC_PROFILE == "")
                     {
-                        tcbl.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
+                        bcbr.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
-                        tcbl.Profile.ProfileString = _data.JBC_PROFILE;
+                        bcbr.Profile.ProfileString = _data.JBC_PROFILE;
                     }
 
 
-                    tcbl.PartNumber.Prefix = "J";
-                    tcbl.AssemblyNumber.Prefix = "J";
+                    bcbr.PartNumber.Prefix = "J";
+                    bcbr.AssemblyNumber.Prefix = "J";
 
-                    tcbl.Name = "BOTTOM_CHORD2";
-                    tcbl.Material.MaterialString = "50";
-                    tcbl.Finish = _data.JFINISH;
-                    tcbl.Class = _data.JCLASS;
 
-                    tcbl.Position.Plane = Position.PlaneEnum.LEFT;
-                    tcbl.Position.Rotation = Position.RotationEnum.BELOW;
-                    tcbl.Position.Depth = Position.DepthEnum.BEHIND;
-                    tcbl.Insert();
-                    members.Add(tcbl);
+                    bcbr.Name = "BOTTOM_CHORD1";
+                    bcbr.Material.MaterialString = "50";
+                    bcbr.Finish = _data.JFINISH;
+                    bcbr.Class = _data.JCLASS;
+
+                    bcbr.Position.Plane = Position.PlaneEnum.RIGHT;
+                    bcbr.Position.Rotation = Position.RotationEnum.TOP;
+                    bcbr.Position.Depth = Position.DepthEnum.FRONT;
+                    bcbr.Insert();
+                    members.Add(bcbr);
+
+                    if (_data.JBC_PROFILE == "")
+                    {
+                        bcbl.Profile.ProfileString = "L" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDW.ToString(CultureInfo.InvariantCulture) + "X" + _data.JCHORDT.ToString(CultureInfo.InvariantCulture);
+                    }
+                    else
+                    {
+                        bcbl.Profile.ProfileString = _data.JBC_PROFILE;
+                    }
+
+
+                    bcbl.PartNumber.Prefix = "J";
+                    bcbl.AssemblyNumber.Prefix = "J";
+
+                    bcbl.Name = "BOTTOM_CHORD2";
+                    bcbl.Material.MaterialString = "50";
+                    bcbl.Finish = _data.JFINISH;
+                    bcbl.Class = _data.JCLASS;
+
+                    bcbl.Position.Plane = Position.PlaneEnum.LEFT;
+                    bcbl.Position.Rotation = Position.RotationEnum.BELOW;
+                    bcbl.Position.Depth = Position.DepthEnum.BEHIND;
+                    bcbl.Insert();
+                    members.Add(bcbl);
 
                 }
 
@@ -3066,7 +3066,7 @@ namespace Dynamic_Joist
                         {
                             if (_data.JBridging_Clips[i].clipX1 >= tempXBCL && _data.JBridging_Clips[i].clipX1 <= tempXBCR)
                             {
-                                Beam BBCtc = new Beam();
+                                Beam BBCbc = new Beam();
 
 
 
@@ -3087,45 +3087,45 @@ namespace Dynamic_Joist
 
                                 // Bottom-chord clips mirror the top-chord y about the joist depth:
                                 // y = -depth - clipY.
-                                BBCtc.StartPoint = new Point(_data.JBridging_Clips[i].clipX1, -_data.JJOIST_DEPTH - _data.JBridging_Clips[i].clipY1, _data.JBridging_Clips[i].clipZ1);
-                                BBCtc.EndPoint = new Point(_data.JBridging_Clips[i].clipX2, -_data.JJOIST_DEPTH - _data.JBridging_Clips[i].clipY2, _data.JBridging_Clips[i].clipZ2);
-                                BBCtc.Profile.ProfileString = _data.JBridging_Clips[i].clipProfile;
-                                BBCtc.PartNumber.Prefix = "J";
-                                BBCtc.AssemblyNumber.Prefix = "J";
-                                BBCtc.Name = _data.JBridging_Clips[i].clipType;
-                                BBCtc.Material.MaterialString = "50";
-                                BBCtc.Finish = _data.JFINISH;
-                                BBCtc.Class = _data.JCLASS;
+                                BBCbc.StartPoint = new Point(_data.JBridging_Clips[i].clipX1, -_data.JJOIST_DEPTH - _data.JBridging_Clips[i].clipY1, _data.JBridging_Clips[i].clipZ1);
+                                BBCbc.EndPoint = new Point(_data.JBridging_Clips[i].clipX2, -_data.JJOIST_DEPTH - _data.JBridging_Clips[i].clipY2, _data.JBridging_Clips[i].clipZ2);
+                                BBCbc.Profile.ProfileString = _data.JBridging_Clips[i].clipProfile;
+                                BBCbc.PartNumber.Prefix = "J";
+                                BBCbc.AssemblyNumber.Prefix = "J";
+                                BBCbc.Name = _data.JBridging_Clips[i].clipType;
+                                BBCbc.Material.MaterialString = "50";
+                                BBCbc.Finish = _data.JFINISH;
+                                BBCbc.Class = _data.JCLASS;
 
                                 if (_data.JBridging_Clips[i].clipQty == 1)
                                 {
                                     if (_data.JBridging_Clips[i].clipType == "LOC")
                                     {
-                                        BBCtc.Name = "BRIDGING LOCATION";
-                                        BBCtc.Class = _data.JCLASS;
-                                        BBCtc.Position.Plane = Position.PlaneEnum.MIDDLE;
-                                        BBCtc.Position.Rotation = Position.RotationEnum.BELOW;
-                                        BBCtc.Position.Depth = Position.DepthEnum.MIDDLE;
+                                        BBCbc.Name = "BRIDGING LOCATION";
+                                        BBCbc.Class = _data.JCLASS;
+                                        BBCbc.Position.Plane = Position.PlaneEnum.MIDDLE;
+                                        BBCbc.Position.Rotation = Position.RotationEnum.BELOW;
+                                        BBCbc.Position.Depth = Position.DepthEnum.MIDDLE;
                                     }
                                     else
                                     {
-                                        BBCtc.Position.Plane = Position.PlaneEnum.LEFT;
-                                        BBCtc.Position.Rotation = Position.RotationEnum.FRONT;
-                                        BBCtc.Position.Depth = Position.DepthEnum.FRONT;
+                                        BBCbc.Position.Plane = Position.PlaneEnum.LEFT;
+                                        BBCbc.Position.Rotation = Position.RotationEnum.FRONT;
+                                        BBCbc.Position.Depth = Position.DepthEnum.FRONT;
                                     }
                                 }
                                 else
                                 {
-                                    BBCtc.Position.Plane = Position.PlaneEnum.RIGHT;
-                                    BBCtc.Position.Rotation = Position.RotationEnum.TOP;
-                                    BBCtc.Position.Depth = Position.DepthEnum.FRONT;
-                                    BBCtc.Position.DepthOffset = _data.JCHORD_GAP * 0.5 + _data.JBC_THICKNESS;
+                                    BBCbc.Position.Plane = Position.PlaneEnum.RIGHT;
+                                    BBCbc.Position.Rotation = Position.RotationEnum.TOP;
+                                    BBCbc.Position.Depth = Position.DepthEnum.FRONT;
+                                    BBCbc.Position.DepthOffset = _data.JCHORD_GAP * 0.5 + _data.JBC_THICKNESS;
                                 }
                                 
 
 
-                                BBCtc.Insert();
-                                members.Add(BBCtc);
+                                BBCbc.Insert();
+                                members.Add(BBCbc);
                             }
                         }
 

@@ -62,7 +62,7 @@ namespace Dynamic_Joist
 
             try
             {
-                System.Collections.ArrayList jpoints = new System.Collections.ArrayList((ArrayList)input[0].GetInput());
+                ArrayList jpoints = (ArrayList)input[0].GetInput();
                 Point jp1 = jpoints[0] as Point;
                 Point jp2 = jpoints[1] as Point;
 
@@ -2980,8 +2980,6 @@ namespace Dynamic_Joist
 
                 double tempXL = 0;
                 double tempXR = 0;
-                double tempXBCL = 0;
-                double tempXBCR = 0;
 
                 // Bridging clips are placed only for joists that are not girders, and only when
                 // their x lies within the full length including extensions.
@@ -2989,8 +2987,6 @@ namespace Dynamic_Joist
                 {
                     tempXL = -_data.JXL;
                     tempXR = (span + _data.JXR);
-                    tempXBCL = tempXL;
-                    tempXBCR = tempXR;
 
 
                     for (int i = 0; i < _data.JBridging_Clips.Count; i++)
@@ -3064,7 +3060,7 @@ namespace Dynamic_Joist
 
                         if (_data.JBridging_Clips[i].clipChord == "BC" || _data.JBridging_Clips[i].clipChord == "BOTH")
                         {
-                            if (_data.JBridging_Clips[i].clipX1 >= tempXBCL && _data.JBridging_Clips[i].clipX1 <= tempXBCR)
+                            if (_data.JBridging_Clips[i].clipX1 >= tempXL && _data.JBridging_Clips[i].clipX1 <= tempXR)
                             {
                                 Beam BBCbc = new Beam();
 
@@ -3159,7 +3155,7 @@ namespace Dynamic_Joist
 
                             if (_data.JBridging_Clips[i].clipChord == "BC" || _data.JBridging_Clips[i].clipChord == "BOTH")
                             {
-                                if (_data.JBridging_Clips[i].clipX1 >= tempXBCL && _data.JBridging_Clips[i].clipX1 <= tempXBCR)
+                                if (_data.JBridging_Clips[i].clipX1 >= tempXL && _data.JBridging_Clips[i].clipX1 <= tempXR)
                                 {
 
                                     Beam BBCbcr = new Beam();
@@ -3223,11 +3219,6 @@ namespace Dynamic_Joist
                     gPlate.Position.Depth = Position.DepthEnum.MIDDLE;
                     gPlate.Insert();
                     members.Add(gPlate);
-
-                    gp1 = null;
-                    gp2 = null;
-                    gp2 = null;
-                    gp3 = null;
 
                 }
 
